@@ -1,0 +1,6 @@
+namespace RenvaNo.VALVOZOHelper
+{
+    public class SQLHelper
+    {
+    }
+}
