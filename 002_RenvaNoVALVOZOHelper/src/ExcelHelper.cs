@@ -97,16 +97,16 @@ namespace RenvaNo.VALVOZOHelper
             saveFileFullName = saveFileDialog.FileName;
 
             // A .csv choice is handed to the CSV writer before the cancel check. Any other name
-            // reaches Excel only if it holds a drive colon.
+            // reaches Excel only if it is a full path.
             if (saveFileFullName.ToLower().EndsWith(".csv"))
             {
                 Export2CSVWithFileName(dataGridView1, saveFileFullName, firstColForAutoIncreaseID, exportHiddenColumn);
 
                 return;
             }
-            // A cancelled dialog leaves a bare file name with no path, so the missing ":" is taken
-            // as cancel.
-            if (saveFileFullName.IndexOf(":") < 0) return; //被点了取消
+            // A cancelled dialog leaves the bare file name with no path, so a name that is not
+            // rooted is taken as cancel.
+            if (!Path.IsPathRooted(saveFileFullName)) return; //被点了取消
 
 
             Microsoft.Office.Interop.Excel.Application m_xlApp = null;
@@ -332,9 +332,9 @@ namespace RenvaNo.VALVOZOHelper
 
             saveFileFullName = saveFileDialog.FileName;
 
-            // Same cancel test as in the Excel export: a cancelled dialog returns a name without a
-            // drive colon.
-            if (saveFileFullName.IndexOf(":") < 0) return; //被点了取消
+            // Same cancel test as in the Excel export: a cancelled dialog returns a name that is
+            // not rooted.
+            if (!Path.IsPathRooted(saveFileFullName)) return; //被点了取消
 
             // This call resolves to the three-argument overload, so no serial column is added
             // here.
@@ -573,15 +573,14 @@ namespace RenvaNo.VALVOZOHelper
 
             //扩展名要转换下，不然就不是csv
             sTemp = Path.GetExtension(fileName).ToLower();
-            // Here the dotted forms alone are checked. Both .xls and .xlsx replaces run, and
-            // ".xlsx" is already gone after the first replace. For example, "a.xlsx" becomes
-            // "a.csvx" and not "a.csv".
+            // Here the dotted forms alone are checked. The .xlsx replaces run first, so "a.xlsx"
+            // becomes "a.csv".
             if (sTemp == ".xls" || sTemp== ".xlsx")
             {
-                fileName = fileName.Replace(".xls", ".csv");
-                fileName = fileName.Replace(".XLS", ".csv");
                 fileName = fileName.Replace(".xlsx", ".csv");
                 fileName = fileName.Replace(".XLSX", ".csv");
+                fileName = fileName.Replace(".xls", ".csv");
+                fileName = fileName.Replace(".XLS", ".csv");
             }
             
             StreamWriter sw = null;
