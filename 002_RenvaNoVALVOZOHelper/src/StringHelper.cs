@@ -372,8 +372,8 @@ namespace RenvaNo.VALVOZOHelper
                     break;
                 }
             }
-            //若单位标识对应的位置 大于数字第一个对应的位置 则取该位置处数字
-            if (unitIndex > numIndex)
+            //若单位标识对应的位置 不小于数字第一个对应的位置 则取该位置处数字
+            if (unitIndex >= numIndex)
             {
                 return numFormat[unitIndex].ToString();
             }
