@@ -292,12 +292,16 @@ namespace RenvaNo.Tests
                 {
                     HttpListenerContext ctx;
                     try { ctx = listener.GetContext(); } catch (Exception) { return; }
-                    string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                    lock (seen) seen.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " " + body);
-                    if (ctx.Request.Url.AbsolutePath == "/missing") ctx.Response.StatusCode = 404;
-                    byte[] data = Encoding.UTF8.GetBytes("回复:" + ctx.Request.HttpMethod + ":" + body);
-                    ctx.Response.OutputStream.Write(data, 0, data.Length);
-                    ctx.Response.Close();
+                    try
+                    {
+                        string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                        lock (seen) seen.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.PathAndQuery + " " + body);
+                        if (ctx.Request.Url.AbsolutePath == "/missing") ctx.Response.StatusCode = 404;
+                        byte[] data = Encoding.UTF8.GetBytes("回复:" + ctx.Request.HttpMethod + ":" + body);
+                        ctx.Response.OutputStream.Write(data, 0, data.Length);
+                        ctx.Response.Close();
+                    }
+                    catch (Exception) { }
                 }
             }) { IsBackground = true }.Start();
         }
