@@ -42,6 +42,13 @@ namespace RenvaNo.VALVOZOHelper
             return deserializer.ReadObject(ms);
         }
         /// <summary>
+        /// 将JSON字符串转为指定类型的对象
+        /// </summary>
+        public static T JsonToObject<T>(string jsonString, T obj)
+        {
+            return (T)JsonToObject(jsonString, (object)obj);
+        }
+        /// <summary>
         /// 串转成键值对格式
         /// </summary>
         /// <param name="dic"></param>

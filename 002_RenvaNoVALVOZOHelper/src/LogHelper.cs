@@ -107,7 +107,8 @@ namespace RenvaNo.VALVOZOHelper
             Debug,
             Warning,
             Error,
-            ToDo
+            ToDo,
+            File
         }
     }
    

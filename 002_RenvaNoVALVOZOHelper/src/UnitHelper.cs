@@ -11,7 +11,7 @@ namespace RenvaNo.VALVOZOHelper
         /// <summary>
         /// Input is in tenths of a millimetre: 254 gives 25.4 mm, which is 1 inch.
         /// </summary>
-        public static float Change1CentMM2Inch(int mmCent) { 
+        public static float Change1CentMM2Inch(float mmCent) { 
             return (mmCent) / 10F / 25.4F ;
         }
         
