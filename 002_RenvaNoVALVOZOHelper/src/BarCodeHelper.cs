@@ -31,6 +31,8 @@ namespace RenvaNo.VALVOZOHelper
                 // A margin of 2 keeps a quiet zone around the bars so scanners can find the
                 // symbol's edges.
                 ecOption.Margin = 2;
+                // Bars only: a caller that wants the text under the bars draws it itself.
+                ecOption.PureBarcode = true;
 
                 BarcodeWriter wr = new BarcodeWriter();
                 wr.Options = ecOption;
