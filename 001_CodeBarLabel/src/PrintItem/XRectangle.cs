@@ -45,6 +45,16 @@ namespace CodeBarLabel.PrintItem
 
 
 
+        public override string toJsonNode()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override object loadFromJoson(string node)
+        {
+            throw new NotImplementedException();
+        }
+
         #region  < Load/Save XML > 
 
         /// <summary>
