@@ -1,0 +1,54 @@
+using System;
+using System.Windows.Forms;
+using CodeBarLabel.PrintItem;
+
+namespace CodeBarLabel.NewItem
+{
+    public partial class FormNewXImage : FormItemBase
+    {
+        public FormNewXImage()
+        {
+            InitializeComponent();
+        }
+
+        private void btSave_Click_1(object sender, EventArgs e)
+        {
+            if (xbase == null) xbase = new XImage();
+            XImage lt = (XImage)xbase;
+            lt.X1 = int.Parse(txtX.Text);
+            lt.Y1 = int.Parse(txtY.Text);
+            lt.Width = int.Parse(txtW.Text);
+            lt.Height = int.Parse(txtH.Text);
+            lt.Name = txtName.Text;
+            lt.Label = txtLabel.Text;
+            lt.Value = txtValue.Text;
+            lt.Url = txtUrl.Text.Trim();
+            lt.Imagebody = null;
+            lt.IsDesignMode = true;
+            xbase = lt;
+            Close();
+        }
+
+        internal void setXBase(XBase item)
+        {
+            if (item == null) return;
+            xbase = item;
+
+            txtX.Value = item.X1;
+            txtY.Value = item.Y1;
+            txtW.Value = item.Width;
+            txtH.Value = item.Height;
+            txtName.Text = item.Name;
+            txtLabel.Text = item.Label;
+            txtValue.Text = item.Value;
+            txtUrl.Text = ((XImage)item).Url;
+        }
+
+        private void btBrowse_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "图片|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
+            if (dlg.ShowDialog() == DialogResult.OK) txtUrl.Text = dlg.FileName;
+        }
+    }
+}

@@ -1,0 +1,169 @@
+namespace CodeBarLabel.NewItem
+{
+    partial class FormNewXLabel
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.numFontSize = new System.Windows.Forms.NumericUpDown();
+            this.ckBold = new System.Windows.Forms.CheckBox();
+            this.cbFontName = new System.Windows.Forms.ComboBox();
+            this.ckUnderLine = new System.Windows.Forms.CheckBox();
+            this.ckItalic = new System.Windows.Forms.CheckBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.label10 = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.txtX)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtY)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtW)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtH)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numFontSize)).BeginInit();
+            this.groupBox1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btSave
+            // 
+            this.btSave.Click += new System.EventHandler(this.btSave_Click_1);
+            // 
+            // txtName
+            // 
+            this.txtName.Text = "Label_";
+            // 
+            // txtLabel
+            // 
+            this.txtLabel.Text = "标签_";
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.numFontSize);
+            this.groupBox1.Controls.Add(this.ckBold);
+            this.groupBox1.Controls.Add(this.cbFontName);
+            this.groupBox1.Controls.Add(this.ckUnderLine);
+            this.groupBox1.Controls.Add(this.ckItalic);
+            this.groupBox1.Controls.Add(this.label11);
+            this.groupBox1.Controls.Add(this.label10);
+            this.groupBox1.Location = new System.Drawing.Point(329, 130);
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(396, 102);
+            this.groupBox1.TabIndex = 53;
+            this.groupBox1.Text = "打印字体";
+            // 
+            // numFontSize
+            // 
+            this.numFontSize.Location = new System.Drawing.Point(294, 27);
+            this.numFontSize.Maximum = new decimal(new int[] {
+            36,
+            0,
+            0,
+            0});
+            this.numFontSize.Value = new decimal(new int[] {
+            10,
+            0,
+            0,
+            0});
+            this.numFontSize.Name = "numFontSize";
+            this.numFontSize.Size = new System.Drawing.Size(68, 26);
+            this.numFontSize.TabIndex = 49;
+            // 
+            // ckBold
+            // 
+            this.ckBold.AutoSize = true;
+            this.ckBold.Location = new System.Drawing.Point(103, 68);
+            this.ckBold.Name = "ckBold";
+            this.ckBold.Size = new System.Drawing.Size(56, 23);
+            this.ckBold.TabIndex = 44;
+            this.ckBold.Text = "加粗";
+            this.ckBold.UseVisualStyleBackColor = true;
+            // 
+            // cbFontName
+            // 
+            this.cbFontName.Location = new System.Drawing.Point(102, 27);
+            this.cbFontName.FormattingEnabled = true;
+            this.cbFontName.Enter += new System.EventHandler(this.cbFontName_Enter);
+            this.cbFontName.Name = "cbFontName";
+            this.cbFontName.Size = new System.Drawing.Size(114, 28);
+            this.cbFontName.TabIndex = 50;
+            this.cbFontName.Text = "黑体";
+            // 
+            // ckUnderLine
+            // 
+            this.ckUnderLine.AutoSize = true;
+            this.ckUnderLine.Location = new System.Drawing.Point(295, 68);
+            this.ckUnderLine.Name = "ckUnderLine";
+            this.ckUnderLine.Size = new System.Drawing.Size(70, 24);
+            this.ckUnderLine.TabIndex = 45;
+            this.ckUnderLine.Text = "下划线";
+            this.ckUnderLine.UseVisualStyleBackColor = true;
+            // 
+            // ckItalic
+            // 
+            this.ckItalic.AutoSize = true;
+            this.ckItalic.Location = new System.Drawing.Point(204, 68);
+            this.ckItalic.Name = "ckItalic";
+            this.ckItalic.Size = new System.Drawing.Size(56, 24);
+            this.ckItalic.TabIndex = 46;
+            this.ckItalic.Text = "倾斜";
+            this.ckItalic.UseVisualStyleBackColor = true;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(223, 31);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(68, 20);
+            this.label11.TabIndex = 48;
+            this.label11.Text = "字体大小:";
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new System.Drawing.Point(34, 32);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(68, 20);
+            this.label10.TabIndex = 47;
+            this.label10.Text = "字体名称:";
+            // 
+            // FormNewXLabel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
+            this.ClientSize = new System.Drawing.Size(794, 307);
+            this.Controls.Add(this.groupBox1);
+            this.Name = "FormNewXLabel";
+            this.Text = "文本标签-XLabel";
+            ((System.ComponentModel.ISupportInitialize)(this.txtX)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtY)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtW)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtH)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numFontSize)).EndInit();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.NumericUpDown numFontSize;
+        private System.Windows.Forms.CheckBox ckBold;
+        private System.Windows.Forms.ComboBox cbFontName;
+        private System.Windows.Forms.CheckBox ckUnderLine;
+        private System.Windows.Forms.CheckBox ckItalic;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label10;
+    }
+}

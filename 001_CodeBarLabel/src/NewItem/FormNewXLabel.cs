@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using CodeBarLabel.PrintItem;
+
+namespace CodeBarLabel.NewItem
+{
+    public partial class FormNewXLabel : FormItemBase
+    {
+        public FormNewXLabel()
+        {
+            InitializeComponent();
+        }
+
+        private void btSave_Click_1(object sender, EventArgs e)
+        {
+            if (xbase == null) xbase = new XLabel();
+            XLabel lt = (XLabel)xbase;
+            lt.X1 = int.Parse(txtX.Text);
+            lt.Y1 = int.Parse(txtY.Text);
+            lt.Width = int.Parse(txtW.Text);
+            lt.Height = int.Parse(txtH.Text);
+            lt.Name = txtName.Text;
+            lt.Label = txtLabel.Text;
+            lt.Value = txtValue.Text;
+            lt.FName = cbFontName.Text.Length > 0 ? cbFontName.Text : "黑体";
+            lt.FSize = numFontSize.Value > 5 ? (int)numFontSize.Value : 10;
+            lt.Italic = ckItalic.Checked ? 1 : 0;
+            lt.Bold = ckBold.Checked ? 1 : 0;
+            lt.UnderLine = ckUnderLine.Checked ? 1 : 0;
+            lt.IsDesignMode = true;
+            xbase = lt;
+            Close();
+        }
+
+        internal void setXBase(XBase item)
+        {
+            if (item == null) return;
+            xbase = item;
+
+            txtX.Value = item.X1;
+            txtY.Value = item.Y1;
+            txtW.Value = item.Width;
+            txtH.Value = item.Height;
+            txtName.Text = item.Name;
+            txtLabel.Text = item.Label;
+            txtValue.Text = item.Value;
+            XLabel lt = (XLabel)item;
+            cbFontName.Text = lt.FName;
+            numFontSize.Value = lt.FSize;
+            ckItalic.Checked = lt.Italic > 0;
+            ckUnderLine.Checked = lt.UnderLine > 0;
+            ckBold.Checked = lt.Bold > 0;
+        }
+
+        private void cbFontName_Enter(object sender, EventArgs e)
+        {
+            if (cbFontName.Items.Count == 0)
+            {
+                System.Drawing.Text.InstalledFontCollection ifc = new System.Drawing.Text.InstalledFontCollection();
+                foreach (FontFamily fml in ifc.Families)
+                {
+                    cbFontName.Items.Add(fml.Name);
+                }
+            }
+        }
+    }
+}
