@@ -164,10 +164,8 @@ namespace CodeBarLabel
         /// 数据表指向第一行
         /// </summary>
         public void DataSourceFirst() {
-            // This sets the index to 0, but print increments it before reading, so the next label
-            // printed is the second row. Use -1 or reset DataSource to start again from the first
-            // row.
-            this.CurrentRowIndex = 0;
+            // print increments the index before reading, so -1 makes the next label the first row.
+            this.CurrentRowIndex = -1;
         }
       
         /// <summary>
@@ -262,9 +260,7 @@ namespace CodeBarLabel
                 for (int i = 0; i < Items.Count; i++)
                 {
                     PreHandXLabelValue(Items[i]);
-                    // This indexes the row by item position, so a row with fewer columns than
-                    // Items throws here.
-                    Console.WriteLine(string.Format("{0}-{1}",Items[i].Value, DataSource.Rows[r][i].ToString()));
+                    Console.WriteLine(string.Format("{0}-{1}",Items[i].Value, Items[i].PrintText));
                     Items[i].Y1 = OffsetY + Items[i].Height * r;
                     
                     Items[i].Print(g);
@@ -324,9 +320,8 @@ namespace CodeBarLabel
 
                 foreach (PrintItem.XBase item in this.Items)
                 {
-                    // The loop returns rather than continuing, so the first deleted item stops
-                    // every item after it from printing.
-                    if (item.Deleted) return;
+                    // A deleted item is skipped; the items after it still print.
+                    if (item.Deleted) continue;
     
                     if (this.isPreview )
                     {

@@ -102,12 +102,12 @@ namespace CodeBarLabel.PrintItem
         public int X2 { get { return Width + X1; } }
 
 
-        [DataMember]
         /// <summary>
         /// 标签右下角的纵座标
         /// </summary>
         public  int Y2 { get { return Y1 + Height; } }
       
+        [DataMember]
         /// <summary>
         /// 标签的打印高度
         /// </summary>

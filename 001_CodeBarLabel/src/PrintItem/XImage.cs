@@ -36,7 +36,7 @@ namespace CodeBarLabel.PrintItem
 
                 try
                 {
-                    Imagebody = Image.FromFile(Url);
+                    Imagebody = Image.FromFile(Url.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
                 catch (Exception con)
                 {
