@@ -163,8 +163,7 @@ namespace CodeBarLabel.PrintItem
 
             ///文字打印处理----WorkBreak处理(字符最大打印长度)
             List<string> lstStrPrint = new List<string>();  // 打印文字数组(超长截断换行)
-            // Wrapping works on PrintText, not on print_str, so the design-mode Label text is
-            // replaced by the value once wrapping applies.
+            // Wrapping works on print_str, so design mode wraps the Label text.
             if (WordBreak > 0 &&
                 print_str.Length > WordBreak)//字符强制换行
             {
@@ -173,7 +172,7 @@ namespace CodeBarLabel.PrintItem
                 int curBreakNum = 0;
                 string curStr = string.Empty;
 
-                print_str = this.PrintText.Replace("\r\n", "")
+                print_str = print_str.Replace("\r\n", "")
                     .Replace("\n", "");
                 for (int i = 0; i < print_str.Length; i += curBreakNum)
                 {
@@ -471,8 +470,7 @@ namespace CodeBarLabel.PrintItem
 
         public override string ToString()
         {
-            // The last field is X2 (X1 + Width), not Y1.
-            return string.Format("{0}-{1}-{2}-({3},{4})", this.TypeName, this.Name, this.Label, this.X1, this.X2);
+            return string.Format("{0}-{1}-{2}-({3},{4})", this.TypeName, this.Name, this.Label, this.X1, this.Y1);
         }
         /// <summary>
         /// The copy leaves out Define, Rotate, FCharWidth and the offsets.
