@@ -181,9 +181,9 @@ namespace CodeBarLabel.PrintItem
                 this.Url = this.Url.Replace("/", "\\");
                 try
                 {
-                    // The test is "> 0", so a backslash at position 0 does not count and that path
-                    // is written unchanged.
-                    if (this.Url.IndexOf("\\") > 0)
+                    // Any backslash marks a path, including one at position 0 (an absolute path
+                    // of this machine); a bare name is written unchanged.
+                    if (this.Url.IndexOf("\\") >= 0)
                     {
                         Console.WriteLine(string.Format("全路径图片，需要拷贝处理：{0}", this.Url));
                         if (string.IsNullOrEmpty(XConst.TemplateRootPath))
