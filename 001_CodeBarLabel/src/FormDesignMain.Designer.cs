@@ -734,6 +734,7 @@ namespace CodeBarLabel
             this.numFontSize.Size = new System.Drawing.Size(70, 25);
             this.numFontSize.TabIndex = 40;
             this.numFontSize.Value = new decimal(new int[] { 6, 0, 0, 0 });
+            this.numFontSize.ValueChanged += new System.EventHandler(this.numFontSize_ValueChanged);
             // 
             // ckUnderline
             // 
@@ -745,6 +746,7 @@ namespace CodeBarLabel
             this.ckUnderline.TabIndex = 39;
             this.ckUnderline.Text = "下划线";
             this.ckUnderline.UseVisualStyleBackColor = true;
+            this.ckUnderline.CheckedChanged += new System.EventHandler(this.ckUnderline_CheckedChanged);
             // 
             // ckItalic
             // 
@@ -756,6 +758,7 @@ namespace CodeBarLabel
             this.ckItalic.TabIndex = 38;
             this.ckItalic.Text = "倾斜";
             this.ckItalic.UseVisualStyleBackColor = true;
+            this.ckItalic.CheckedChanged += new System.EventHandler(this.ckItalic_CheckedChanged);
             // 
             // ckBold
             // 
@@ -767,6 +770,7 @@ namespace CodeBarLabel
             this.ckBold.TabIndex = 37;
             this.ckBold.Text = "加粗";
             this.ckBold.UseVisualStyleBackColor = true;
+            this.ckBold.CheckedChanged += new System.EventHandler(this.ckBold_CheckedChanged);
             // 
             // cbFonts
             // 
@@ -776,6 +780,7 @@ namespace CodeBarLabel
             this.cbFonts.Name = "cbFonts";
             this.cbFonts.Size = new System.Drawing.Size(121, 25);
             this.cbFonts.TabIndex = 34;
+            this.cbFonts.DropDownClosed += new System.EventHandler(this.cbFonts_DropDownClosed);
             // 
             // label5
             // 

@@ -65,7 +65,7 @@ namespace CodeBarLabel.NewItem
             // 
             this.numFontSize.Location = new System.Drawing.Point(294, 27);
             this.numFontSize.Maximum = new decimal(new int[] {
-            36,
+            72,
             0,
             0,
             0});
