@@ -78,6 +78,8 @@ namespace CodeBarLabel
             //1.显示模版中各项目
             checkedListBox1.Items.Clear();
             this.ItemDictOfTemplate.Clear();
+            // A reload makes new item objects, so the old selection no longer points into the template.
+            this.ItemDictOfSelected.Clear();
             // The item list is copied before iterating. Null entries are skipped. Names must be
             // unique, since Dictionary.Add throws on a duplicate key.
             foreach (XBase item in Template.Items.ToArray())
@@ -1070,7 +1072,7 @@ namespace CodeBarLabel
             bool brt = Template.Save(out sError, true);
             Console.WriteLine($"上移顺序:{brt},{sError}");
             Template.loadTemplateById(Template.XmlFile, Template.RefID);
-            ReloadControlsListFromDict();
+            LoadTemplate2ShowControls();
             // After the reload, the moved item is checked again by name rather than by reference.
             this.setItemChecked(selectedName, true);
 
@@ -1099,7 +1101,7 @@ namespace CodeBarLabel
             bool brt = Template.Save(out sError, true);
             Console.WriteLine($"下移顺序:{brt},{sError}");
             Template.loadTemplateById(Template.XmlFile, Template.RefID);
-            ReloadControlsListFromDict();
+            LoadTemplate2ShowControls();
             this.setItemChecked(selectedName, true);
 
         }
