@@ -227,6 +227,18 @@ namespace RenvaNo.Tests
         }
 
         [Fact]
+        public void AWrappedLabelShowsItsLabelInDesignMode()
+        {
+            string file = Labels.File("", "<item type=\"XLabel\" name=\"w\" label=\"一二三四五六\" value=\"x\" x=\"0\" y=\"0\" w=\"1000\" h=\"300\" wordbreak=\"2\" style=\"font:宋体;size:10;\" />");
+            CodeLabelTemplate t = Labels.Load(file);
+            t.setDesignMode(true);
+            Bitmap bmp = Labels.Print(t);
+            Assert.Equal("XLabel-w-一二三四五六-(0,0)", t.Items[0].ToString());
+            // three lines of two characters each
+            Assert.True(Labels.Ink(bmp, new Rectangle(3, 36, 60, 10)) > 0);
+        }
+
+        [Fact]
         public void OffsetsMoveAPrintButNotAPreview()
         {
             string file = Labels.File("", "<item type=\"XRectangle\" name=\"r\" x=\"0\" y=\"0\" w=\"254\" h=\"254\">r</item>");
