@@ -1027,6 +1027,8 @@ namespace CodeBarLabel
             TemplateChanged = false;
             Template.loadTemplateById(Template.XmlFile, Template.RefID);
             LoadTemplate2ShowControls();
+            // The canvas is drawn again at once, so an added, cloned or deleted item shows.
+            this.panelBillBody.Refresh();
         }
 
         private void tsmNewLabelCode_Click(object sender, EventArgs e)

@@ -236,7 +236,7 @@ namespace CodeBarLabel.NewItem
             // FormItemBase
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 20F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(794, 307);
             this.Controls.Add(this.btSave);
             this.Controls.Add(this.btClose);
