@@ -33,56 +33,39 @@ namespace CodeBarLabel.NewItem
         public static void ShowProperty(ref XBase item)
         {
             FormItemBase form;
-            if (item is XCheckBox)
-            {
-                FormNewXCheckBox f = new FormNewXCheckBox();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XLabelCode)
-            {
-                FormNewXLabelCode f = new FormNewXLabelCode();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XLabel)
-            {
-                FormNewXLabel f = new FormNewXLabel();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XBarCode)
-            {
-                FormNewXCodeBar f = new FormNewXCodeBar();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XLine)
-            {
-                FormNewXLine f = new FormNewXLine();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XRectangle)
-            {
-                FormNewXRectangle f = new FormNewXRectangle();
-                f.setXBase(item);
-                form = f;
-            }
-            else if (item is XImage)
-            {
-                FormNewXImage f = new FormNewXImage();
-                f.setXBase(item);
-                form = f;
-            }
+            if (item is XCheckBox) form = new FormNewXCheckBox();
+            else if (item is XLabelCode) form = new FormNewXLabelCode();
+            else if (item is XLabel) form = new FormNewXLabel();
+            else if (item is XBarCode) form = new FormNewXCodeBar();
+            else if (item is XLine) form = new FormNewXLine();
+            else if (item is XRectangle) form = new FormNewXRectangle();
+            else if (item is XImage) form = new FormNewXImage();
             else
             {
                 Canceled = true;
                 return;
             }
+            form.setXBase(item);
             form.ShowDialog();
             Canceled = !form.saved;
             if (form.saved) item = form.xbase;
+        }
+
+        /// <summary>
+        /// 以项目的名称、标签、值、位置和大小填充窗口
+        /// </summary>
+        internal virtual void setXBase(XBase item)
+        {
+            if (item == null) return;
+            xbase = item;
+
+            txtX.Value = item.X1;
+            txtY.Value = item.Y1;
+            txtW.Value = item.Width;
+            txtH.Value = item.Height;
+            txtName.Text = item.Name;
+            txtLabel.Text = item.Label;
+            txtValue.Text = item.Value;
         }
 
         private void FormItemBase_Load(object sender, EventArgs e)

@@ -34,18 +34,10 @@ namespace CodeBarLabel.NewItem
             Close();
         }
 
-        internal void setXBase(XBase item)
+        internal override void setXBase(XBase item)
         {
+            base.setXBase(item);
             if (item == null) return;
-            xbase = item;
-
-            txtX.Value = item.X1;
-            txtY.Value = item.Y1;
-            txtW.Value = item.Width;
-            txtH.Value = item.Height;
-            txtName.Text = item.Name;
-            txtLabel.Text = item.Label;
-            txtValue.Text = item.Value;
             checkBox = (XCheckBox)item;
             cbFontName.Text = checkBox.FName;
             numFontSize.Value = checkBox.FSize;

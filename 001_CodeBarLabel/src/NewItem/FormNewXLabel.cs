@@ -33,18 +33,10 @@ namespace CodeBarLabel.NewItem
             Close();
         }
 
-        internal void setXBase(XBase item)
+        internal override void setXBase(XBase item)
         {
+            base.setXBase(item);
             if (item == null) return;
-            xbase = item;
-
-            txtX.Value = item.X1;
-            txtY.Value = item.Y1;
-            txtW.Value = item.Width;
-            txtH.Value = item.Height;
-            txtName.Text = item.Name;
-            txtLabel.Text = item.Label;
-            txtValue.Text = item.Value;
             XLabel lt = (XLabel)item;
             cbFontName.Text = lt.FName;
             numFontSize.Value = lt.FSize;

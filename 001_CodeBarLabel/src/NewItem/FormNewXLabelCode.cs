@@ -16,7 +16,7 @@ namespace CodeBarLabel.NewItem
         /// item must be an XLabelCode. The cast below throws otherwise, after the common fields
         /// have already been filled.
         /// </summary>
-        internal void setXBase(XBase item)
+        internal override void setXBase(XBase item)
         {
             if (item == null) return;
             xbase = item;

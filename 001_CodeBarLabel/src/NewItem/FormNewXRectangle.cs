@@ -26,19 +26,5 @@ namespace CodeBarLabel.NewItem
             xbase = lt;
             Close();
         }
-
-        internal void setXBase(XBase item)
-        {
-            if (item == null) return;
-            xbase = item;
-
-            txtX.Value = item.X1;
-            txtY.Value = item.Y1;
-            txtW.Value = item.Width;
-            txtH.Value = item.Height;
-            txtName.Text = item.Name;
-            txtLabel.Text = item.Label;
-            txtValue.Text = item.Value;
-        }
     }
 }
