@@ -285,6 +285,7 @@ namespace CodeBarLabel
 
             }
             panelBillBody.Refresh();
+            TemplateChanged = true;
         }
 
         private void cbFonts_DropDownClosed(object sender, EventArgs e)
@@ -722,6 +723,7 @@ namespace CodeBarLabel
                 item.X1 = wJustify; //左右看齐
             }
             this.panelBillBody.Refresh();
+            TemplateChanged = true;
         }
         private void btAlign2Right_Click(object sender, EventArgs e)
         {
@@ -741,6 +743,7 @@ namespace CodeBarLabel
                 item.X1 = wJustify;
             }
             this.panelBillBody.Refresh();
+            TemplateChanged = true;
         }
 
         private void btAlign2Top_Click(object sender, EventArgs e)
@@ -761,6 +764,7 @@ namespace CodeBarLabel
                 item.Y1 = hJustify;
             }
             this.panelBillBody.Refresh();
+            TemplateChanged = true;
         }
 
         private void btAlign2Bottom_Click(object sender, EventArgs e)
@@ -781,6 +785,7 @@ namespace CodeBarLabel
                 item.Y1 = hJustify;
             }
             this.panelBillBody.Refresh();
+            TemplateChanged = true;
         }
 
         #endregion
@@ -797,8 +802,8 @@ namespace CodeBarLabel
                     item.IsDesignMode = false;
                 }
             }
-            // Unsaved moves, resizes and property edits are saved without asking when the form
-            // closes.
+            // Unsaved moves, alignments, resizes, font and property edits are saved without asking
+            // when the form closes.
             if (this.TemplateChanged)
             {
                 this.saveAndRefreshTemplate();

@@ -210,7 +210,8 @@ namespace RenvaNo.Tests
         [Fact]
         public void TwoToTwelveItemsAlignOnTheirOuterEdge()
         {
-            Designer.Open(Labels.ShippedCopy(), "express", d =>
+            string shipped = Labels.ShippedCopy();
+            Designer.Open(shipped, "express", d =>
             {
                 d.ClickAt(30, 20);
                 Assert.False(d.Get<Button>("btAlign2Left").Enabled);
@@ -228,6 +229,10 @@ namespace RenvaNo.Tests
                 d.Click("btAlign2Right");
                 Assert.All(d.Template.Items, i => Assert.Equal(770, i.X1));
             });
+            // not saved by hand: closing saved the alignment
+            CodeLabelTemplate saved = Labels.Load(shipped, "express");
+            Assert.All(saved.Items, i => Assert.Equal(770, i.X1));
+            Assert.Equal(170, Labels.Item(saved, "company").Y1);
             string file = Labels.File("", string.Concat(Enumerable.Range(0, 13).Select(i => Labels.Label("n" + i, "v", i * 10, i * 40))));
             Designer.Open(file, "t", d =>
             {
@@ -244,7 +249,8 @@ namespace RenvaNo.Tests
         [Fact]
         public void TheFontPanelChangesTheSelectedLabels()
         {
-            Designer.Open(Labels.ShippedCopy(), "express", d =>
+            string file = Labels.ShippedCopy();
+            Designer.Open(file, "express", d =>
             {
                 d.ClickAt(30, 20);
                 d.Get<TabControl>("tabMove").SelectedIndex = 1;
@@ -276,6 +282,12 @@ namespace RenvaNo.Tests
                 Assert.Equal(1, ((XLabel)d.Item("receiver")).Italic);
                 Assert.Equal(9, company.FSize);
             });
+            // not saved by hand: closing saved the font changes
+            CodeLabelTemplate t = Labels.Load(file, "express");
+            XLabel saved = (XLabel)Labels.Item(t, "company");
+            Assert.Equal(new object[] { "宋体", 9, 0, 1, 1, 4, 8 },
+                new object[] { saved.FName, saved.FSize, saved.Bold, saved.Italic, saved.UnderLine, saved.WordBreak, saved.FSizeMin });
+            Assert.Equal(9, ((XLabel)Labels.Item(t, "receiver")).FSize);
         }
     }
 
