@@ -530,10 +530,12 @@ namespace CodeBarLabel
             }
             if (dbSelectedItem != null)
             {
+                string itemName = dbSelectedItem.Name;
                 FormItemBase.ShowProperty(ref dbSelectedItem);
                 // The template is marked changed even if the property dialog made no edit, so
-                // closing the form will save it.
+                // closing the form will save it. A renamed item is saved at once, as from the list.
                 TemplateChanged = true;
+                if (dbSelectedItem.Name != itemName) this.saveAndRefreshTemplate(true);
             }
             ReloadControlsListFromDict();
             this.panelBillBody.Refresh();
@@ -893,7 +895,7 @@ namespace CodeBarLabel
             //检查并更新模版
             if (tag.Name != itemName)
             {
-                this.saveAndRefreshTemplate();
+                this.saveAndRefreshTemplate(true);
             }
         }
 
@@ -1023,12 +1025,13 @@ namespace CodeBarLabel
             this.saveAndRefreshTemplate();
         }
 
-        private void saveAndRefreshTemplate()
+        private void saveAndRefreshTemplate(bool resetItems = false)
         {
             string sError = null;
             // The save result is not checked. The template is always reloaded from its file
-            // afterwards, and the lists are rebuilt from it.
-            Template.Save(out sError, false);
+            // afterwards, and the lists are rebuilt from it. resetItems rewrites every item node,
+            // so a renamed item leaves no node under its old name.
+            Template.Save(out sError, resetItems);
             TemplateChanged = false;
             Template.loadTemplateById(Template.XmlFile, Template.RefID);
             LoadTemplate2ShowControls();

@@ -405,6 +405,28 @@ namespace RenvaNo.Tests
         }
     }
 
+    public class DesignerRenameTests
+    {
+        [Fact]
+        public void ARenamedItemIsLeftOnlyUnderItsNewName()
+        {
+            string file = Labels.ShippedCopy();
+            Designer.Open(file, "express", d =>
+            {
+                // through the list's property entry, then by a double-click on the canvas
+                d.PickInList("company");
+                Ui.Run(() => d.Menu("mItemProperty").PerformClick(), f => Designer.Fill(f, "company2", "{$Company}", 30, 20, 600, 70));
+                Assert.Equal("XLabel-company2-公司-(30,20)", d.Get<CheckedListBox>("checkedListBox1").Items[0].ToString());
+                Assert.Equal(12, d.Get<CheckedListBox>("checkedListBox1").Items.Count);
+                Ui.Run(() => d.ClickAt(30, 170, true), f => Designer.Fill(f, "sendday2", "{SendDate}", 30, 170, 500, 60));
+            });
+            CodeLabelTemplate t = Labels.Load(file, "express");
+            Assert.Equal(new[] { "company2", "receiver", "sendday2" }, t.Items.Take(3).Select(i => i.Name));
+            Assert.Equal(12, t.Items.Count);
+            Assert.Equal("{$Company}", Labels.Item(t, "company2").Value);
+        }
+    }
+
     public class DesignerSaveTests
     {
         [Fact]
