@@ -68,6 +68,21 @@ namespace CodeBarLabel.NewItem
             txtValue.Text = item.Value;
         }
 
+        /// <summary>
+        /// 把窗口中的名称、标签、值、位置和大小写回项目。int.Parse throws FormatException on
+        /// non-numeric text, which leaves the item partly updated.
+        /// </summary>
+        protected void saveXBase(XBase item)
+        {
+            item.X1 = int.Parse(txtX.Text);
+            item.Y1 = int.Parse(txtY.Text);
+            item.Width = int.Parse(txtW.Text);
+            item.Height = int.Parse(txtH.Text);
+            item.Name = txtName.Text;
+            item.Label = txtLabel.Text;
+            item.Value = txtValue.Text;
+        }
+
         private void FormItemBase_Load(object sender, EventArgs e)
         {
             // Added at load, after the dialog's own save handler, so it runs only when that

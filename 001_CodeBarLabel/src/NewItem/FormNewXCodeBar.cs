@@ -16,13 +16,7 @@ namespace CodeBarLabel.NewItem
         {
             if (xbase == null) xbase = new XBarCode();
             XBarCode lt = (XBarCode)xbase;
-            lt.X1 = int.Parse(txtX.Text);
-            lt.Y1 = int.Parse(txtY.Text);
-            lt.Width = int.Parse(txtW.Text);
-            lt.Height = int.Parse(txtH.Text);
-            lt.Name = txtName.Text;
-            lt.Label = txtLabel.Text;
-            lt.Value = txtValue.Text;
+            saveXBase(lt);
             // The "码" suffix shown in the list is stripped before storing, so "128码" is stored as
             // "128". setXBase appends it again.
             lt.BarType = cbBarType.Text.Replace("码", "");
@@ -39,16 +33,8 @@ namespace CodeBarLabel.NewItem
         /// </summary>
         internal override void setXBase(XBase item)
         {
+            base.setXBase(item);
             if (item == null) return;
-            xbase = item;
-
-            txtX.Value = item.X1;
-            txtY.Value = item.Y1;
-            txtW.Value = item.Width;
-            txtH.Value = item.Height;
-            txtName.Text = item.Name;
-            txtLabel.Text = item.Label;
-            txtValue.Text = item.Value;
             XBarCode xb = (XBarCode)item;
             cbBarType.Text = xb.BarType + "码";
             ckPaintBarText.Checked = xb.WithTextLabel;

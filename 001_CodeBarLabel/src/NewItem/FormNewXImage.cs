@@ -15,13 +15,7 @@ namespace CodeBarLabel.NewItem
         {
             if (xbase == null) xbase = new XImage();
             XImage lt = (XImage)xbase;
-            lt.X1 = int.Parse(txtX.Text);
-            lt.Y1 = int.Parse(txtY.Text);
-            lt.Width = int.Parse(txtW.Text);
-            lt.Height = int.Parse(txtH.Text);
-            lt.Name = txtName.Text;
-            lt.Label = txtLabel.Text;
-            lt.Value = txtValue.Text;
+            saveXBase(lt);
             lt.Url = txtUrl.Text.Trim();
             lt.Imagebody = null;
             lt.IsDesignMode = true;

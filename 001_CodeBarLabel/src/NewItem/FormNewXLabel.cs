@@ -16,13 +16,7 @@ namespace CodeBarLabel.NewItem
         {
             if (xbase == null) xbase = new XLabel();
             XLabel lt = (XLabel)xbase;
-            lt.X1 = int.Parse(txtX.Text);
-            lt.Y1 = int.Parse(txtY.Text);
-            lt.Width = int.Parse(txtW.Text);
-            lt.Height = int.Parse(txtH.Text);
-            lt.Name = txtName.Text;
-            lt.Label = txtLabel.Text;
-            lt.Value = txtValue.Text;
+            saveXBase(lt);
             lt.FName = cbFontName.Text.Length > 0 ? cbFontName.Text : "黑体";
             lt.FSize = numFontSize.Value > 5 ? (int)numFontSize.Value : 10;
             lt.Italic = ckItalic.Checked ? 1 : 0;

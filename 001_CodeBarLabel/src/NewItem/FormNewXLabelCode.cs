@@ -18,16 +18,8 @@ namespace CodeBarLabel.NewItem
         /// </summary>
         internal override void setXBase(XBase item)
         {
+            base.setXBase(item);
             if (item == null) return;
-            xbase = item;
-
-            txtX.Value = item.X1;
-            txtY.Value = item.Y1;
-            txtW.Value = item.Width;
-            txtH.Value = item.Height;
-            txtName.Text = item.Name;
-            txtLabel.Text = item.Label;
-            txtValue.Text = item.Value;
 
             labelCode = (XLabelCode)item;
 
@@ -66,15 +58,7 @@ namespace CodeBarLabel.NewItem
         {
             if (xbase == null) xbase = new XLabelCode();
             XLabelCode litem = (XLabelCode)xbase;
-            // int.Parse throws FormatException on non-numeric text, which leaves the item partly
-            // updated.
-            litem.X1 = int.Parse(txtX.Text);
-            litem.Y1 = int.Parse(txtY.Text);
-            litem.Width = int.Parse(txtW.Text);
-            litem.Height = int.Parse(txtH.Text);
-            litem.Name = txtName.Text;
-            litem.Label = txtLabel.Text;
-            litem.Value = txtValue.Text;
+            saveXBase(litem);
             litem.SpecChar = cbCheckedChar.Text.Trim();
             // An empty width falls back to 45, the designer default. The form shows its unit as
             // tenths of a millimetre.

@@ -15,13 +15,7 @@ namespace CodeBarLabel.NewItem
         {
             if (xbase == null) xbase = new XRectangle();
             XRectangle lt = (XRectangle)xbase;
-            lt.X1 = int.Parse(txtX.Text);
-            lt.Y1 = int.Parse(txtY.Text);
-            lt.Width = int.Parse(txtW.Text);
-            lt.Height = int.Parse(txtH.Text);
-            lt.Name = txtName.Text;
-            lt.Label = txtLabel.Text;
-            lt.Value = txtValue.Text;
+            saveXBase(lt);
             lt.IsDesignMode = true;
             xbase = lt;
             Close();
