@@ -205,7 +205,7 @@ namespace CodeBarLabel
                     if (item.Name == "items")
                     {
                         // With resetItems set, every existing item node is removed first, so each
-                        // item is appended again as a new node.
+                        // item that is not deleted is appended again as a new node.
                         if (resetItems) item.RemoveAll() ;
                         for (int i=0;i<this.Items.Count;i++)
                         {                              
@@ -214,6 +214,8 @@ namespace CodeBarLabel
                             // names map to the same node.
                             itemNode = item.SelectSingleNode(string.Format("/renvano/templates/template[@refid='{0}']/items/item[@name='{1}']", this.RefID,this.Items[i].Name));
                             if (itemNode==null) {
+                                // A deleted item with no node, as after resetItems, gets none.
+                                if (this.Items[i].Deleted) continue;
                                 itemNode = xml.CreateNode(XmlNodeType.Element, "item", null);
                                 item.AppendChild(itemNode);
                             } else {

@@ -293,7 +293,7 @@ namespace RenvaNo.Tests
 
     public class DesignerItemTests
     {
-        private static string Picture()
+        internal static string Picture()
         {
             string file = Path.Combine(Temp.Dir(), "logo.png");
             using (Bitmap bmp = new Bitmap(40, 40))

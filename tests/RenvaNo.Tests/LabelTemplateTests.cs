@@ -227,6 +227,20 @@ namespace RenvaNo.Tests
         }
 
         [Fact]
+        public void TheEmptyListHidesOnlyWholeEntriesAndALabelMadeInCodePrints()
+        {
+            string file = Labels.File("", "<item type=\"XLabel\" name=\"g\" label=\"g\" value=\"{G}\" x=\"0\" y=\"0\" w=\"300\" h=\"60\" emptystr=\"N/A,无\" style=\"font:宋体;size:10;\" />");
+            CodeLabelTemplate t = Labels.Load(file);
+            t.Items.Add(new XLabel(0, 300, "{G}") { Name = "made" });
+            t.DataSource = Labels.Rows("G", "A", "无");
+            Bitmap shown = Labels.Print(t);
+            Assert.True(Labels.Ink(shown, new Rectangle(0, 0, 110, 19)) > 0);
+            Assert.True(Labels.Ink(shown, new Rectangle(0, 113, 110, 19)) > 0);
+            Bitmap hidden = Labels.Print(t);
+            Assert.Equal(0, Labels.Ink(hidden, new Rectangle(0, 0, 110, 19)));
+        }
+
+        [Fact]
         public void AWrappedLabelShowsItsLabelInDesignMode()
         {
             string file = Labels.File("", "<item type=\"XLabel\" name=\"w\" label=\"一二三四五六\" value=\"x\" x=\"0\" y=\"0\" w=\"1000\" h=\"300\" wordbreak=\"2\" style=\"font:宋体;size:10;\" />");
@@ -309,6 +323,24 @@ namespace RenvaNo.Tests
 
             Assert.False(t.SavePrinter("x", "左", "0", out err));
             Assert.NotEqual("ok", err);
+        }
+
+        [Fact]
+        public void ASaveKeepsImagesLoadableAndWritesNoDeletedItem()
+        {
+            string picture = DesignerItemTests.Picture();
+            string file = Labels.File("", "<item type=\"XImage\" name=\"logo\" url=\"logo.png\" x=\"500\" y=\"300\" w=\"254\" h=\"254\" style=\"border:0;\" />" +
+                Labels.Label("a", "x"), Path.GetDirectoryName(picture));
+            CodeLabelTemplate t = Labels.Load(file);
+            // an image made in code has no url yet
+            t.Items.Add(new XImage { Name = "empty" });
+            t.Items[1].Deleted = true;
+            string err;
+            Assert.True(t.Save(out err, true), err);
+            Assert.Equal(new[] { "logo", "empty" }, Labels.Load(file).Items.Select(i => i.Name));
+            // the saved item still finds its picture
+            Bitmap bmp = Labels.Print(t);
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(UnitHelper.Change1CentMM2MediaPix(500) + 20, UnitHelper.Change1CentMM2MediaPix(300) + 20).ToArgb());
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace CodeBarLabel.PrintItem
                 // The red outline marks the selected item and is drawn only in design mode.
                 if (IsDesignMode && Checked)
                 {
-                    g.DrawRectangle(new Pen(Color.Red), _x, _y, _x2, _y2);
+                    using (Pen pen = new Pen(Color.Red)) g.DrawRectangle(pen, _x, _y, _x2, _y2);
                 }
             }
             
@@ -161,13 +161,15 @@ namespace CodeBarLabel.PrintItem
         }
 
         /// <summary>
-        /// Writes the item's attributes. A full path is turned into a bare file name, and the file
-        /// is first copied into the template root when it lies outside it.
+        /// Writes the item's attributes. A full path is written as a bare file name, and the file
+        /// is first copied into the template root when it lies outside it. The item keeps its
+        /// full path, so it can still load its image after the save.
         /// </summary>
         public override bool toXMLNode(ref XmlNode node)
         {
             if (node == null)
                 return false;
+            string fullUrl = this.Url;
             XBase.setAttribute(ref node, "type", this.TypeName);
             XBase.setAttribute(ref node, "name", this.Name);
             XBase.setAttribute(ref node, "value", Value);
@@ -215,10 +217,10 @@ namespace CodeBarLabel.PrintItem
                 }
             }
             Console.WriteLine("Image toXMLNode:" + this.Url);
-            XBase.setAttribute(ref node, "url", this.Url.ToString());
-            // The style is always written as border:0, so a Border or Visible value read from the
-            // template is not saved back.
-            XBase.setAttribute(ref node, "style", "border:0;");
+            XBase.setAttribute(ref node, "url", this.Url);
+            this.Url = fullUrl;
+            // The Border and Visible values read from the template are written back.
+            XBase.setAttribute(ref node, "style", string.Format("border:{0};{1}", string.IsNullOrEmpty(Border) ? "0" : Border, Visible ? "visible:1;" : ""));
             node.InnerText = "";
             return true;
         }

@@ -34,10 +34,6 @@ namespace CodeBarLabel.PrintItem
             Height = 50;
             Width = 200;
         }
-        /// <summary>
-        /// Unlike the parameterless constructor, this one leaves EmptyStr null, and Print reads
-        /// EmptyStr.Length.
-        /// </summary>
         public XLabel(int x, int y, string text)
         {
             this.TypeName = XBase.ItemType_Label;
@@ -104,14 +100,15 @@ namespace CodeBarLabel.PrintItem
                 _x2 = 0, _y2 = 0;
             if (PrintText.Length == 0) return; //标记为输出
 
-            if (EmptyStr.Length > 0)
+            // A label made in code rather than loaded from XML may have no EmptyStr.
+            if (!string.IsNullOrEmpty(EmptyStr))
             {
                 if (EmptyStr == PrintText) return;	//与默认字串相迆，不输出
 
                 string emptyList = "," + EmptyStr + ",";
-                // This is a substring test against ",a,b,", so a text such as "a" or "a,b" also
-                // matches and is suppressed.
-                if (emptyList.IndexOf(PrintText) > -1)
+                // The text is wrapped in commas too, so only a whole entry of ",a,b," matches:
+                // "a" is suppressed, "A" against "N/A" is not.
+                if (emptyList.IndexOf("," + PrintText + ",") > -1)
                     return;	//在定义的默认串内
             }
             StringFormat a = new StringFormat();
@@ -473,7 +470,7 @@ namespace CodeBarLabel.PrintItem
             return string.Format("{0}-{1}-{2}-({3},{4})", this.TypeName, this.Name, this.Label, this.X1, this.Y1);
         }
         /// <summary>
-        /// The copy leaves out Define, Rotate, FCharWidth and the offsets.
+        /// The copy leaves out the offsets.
         /// </summary>
         public override XBase Clone()
         {
@@ -498,6 +495,9 @@ namespace CodeBarLabel.PrintItem
 
             result.Align = this.Align;
             result.EmptyStr = this.EmptyStr;
+            result.Define = this.Define;
+            result.Rotate = this.Rotate;
+            result.FCharWidth = this.FCharWidth;
 
             return result;
         }
