@@ -50,7 +50,9 @@ namespace CodeBarLabel
             }
             else
             {
+                // A failed save keeps the unsaved edits instead of reloading the file over them.
                 MessageBox.Show($"模版保存失败！{sError}");
+                return;
             }
             // Reloading after the save replaces the item objects. The list and dictionary are
             // rebuilt to point at the new ones.
@@ -61,7 +63,7 @@ namespace CodeBarLabel
 
         private void LoadTemplate2ShowControls()
         {
-            // This Graphics is created once and kept. The double-click hit test reads its DPI.
+            // This Graphics is created once and kept until the form closes.
             if (g == null) g = panelBillBody.CreateGraphics();
 
             numHeight.Value = Template.Height;
@@ -443,8 +445,8 @@ namespace CodeBarLabel
                 y1 = item.Y1;
                 y2 = item.Y2;
                 // The panel reports the mouse in pixels while item bounds are kept in template
-                // units, so the point is converted at a fixed 96 DPI before the hit test. The
-                // double-click handler converts the other way, using the panel's real DPI.
+                // units, so the point is converted at the fixed 96 DPI the items are drawn at
+                // before the hit test. The double-click handler converts the other way.
                 int x = UnitHelper.Change1MediaPix2CentMM(e.X, 96f);
                 int y = UnitHelper.Change1MediaPix2CentMM(e.Y, 96f);
                 if (x >= x1 && x <= x2 && y >= y1 && y <= y2)
@@ -484,13 +486,12 @@ namespace CodeBarLabel
             XBase lastRectangleItem = null;
             foreach (XBase item in ItemDictOfTemplate.Values)
             {
-                // Here the item bounds are turned into pixels at the DPI of the Graphics made in
-                // LoadTemplate2ShowControls. That Graphics must exist before the first
-                // double-click.
-                x1 = UnitHelper.Change1CentMM2MediaPix(item.X1, this.g.DpiX);
-                x2 = UnitHelper.Change1CentMM2MediaPix(item.X2, this.g.DpiX);
-                y1 = UnitHelper.Change1CentMM2MediaPix(item.Y1, this.g.DpiY);
-                y2 = UnitHelper.Change1CentMM2MediaPix(item.Y2, this.g.DpiY);
+                // Here the item bounds are turned into pixels at the fixed 96 DPI the items are
+                // drawn at, the same as the single click uses.
+                x1 = UnitHelper.Change1CentMM2MediaPix(item.X1, 96f);
+                x2 = UnitHelper.Change1CentMM2MediaPix(item.X2, 96f);
+                y1 = UnitHelper.Change1CentMM2MediaPix(item.Y1, 96f);
+                y2 = UnitHelper.Change1CentMM2MediaPix(item.Y2, 96f);
 
                 if (e.X >= x1 && e.X <= x2 && e.Y >= y1 && e.Y <= y2)
                 {
@@ -810,6 +811,7 @@ namespace CodeBarLabel
             {
                 this.saveAndRefreshTemplate();
             }
+            if (g != null) g.Dispose();
         }
         #endregion
 
@@ -1028,12 +1030,19 @@ namespace CodeBarLabel
         private void saveAndRefreshTemplate(bool resetItems = false)
         {
             string sError = null;
-            // The save result is not checked. The template is always reloaded from its file
-            // afterwards, and the lists are rebuilt from it. resetItems rewrites every item node,
-            // so a renamed item leaves no node under its old name.
-            Template.Save(out sError, resetItems);
-            TemplateChanged = false;
-            Template.loadTemplateById(Template.XmlFile, Template.RefID);
+            // After a good save the template is reloaded from its file and the lists are rebuilt
+            // from it. A failed save is shown, and the change stays in the designer, still marked
+            // unsaved. resetItems rewrites every item node, so a renamed item leaves no node under
+            // its old name.
+            if (Template.Save(out sError, resetItems))
+            {
+                TemplateChanged = false;
+                Template.loadTemplateById(Template.XmlFile, Template.RefID);
+            }
+            else
+            {
+                MessageBox.Show($"模版保存失败！{sError}");
+            }
             LoadTemplate2ShowControls();
             // The canvas is drawn again at once, so an added, cloned or deleted item shows.
             this.panelBillBody.Refresh();

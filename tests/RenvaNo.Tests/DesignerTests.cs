@@ -444,5 +444,35 @@ namespace RenvaNo.Tests
             Assert.Equal(new[] { 1200, 700 }, new[] { t.Width, t.Height });
             Assert.Equal(12, t.Items.Count);
         }
+
+        [Fact]
+        public void AFailedSaveIsShownAndKeepsTheEdits()
+        {
+            string file = Labels.ShippedCopy();
+            Designer.Open(file, "express", d =>
+            {
+                // the file is away for a while, as on a drive that was pulled out
+                File.Move(file, file + ".away");
+                try
+                {
+                    d.ClickAt(30, 20);
+                    d.Click("btMoveDown");
+                    List<string> msgs = Ui.Run(() => d.Click("btSaveTemplate"));
+                    Assert.StartsWith("模版保存失败！", Assert.Single(msgs));
+                    Assert.Equal(30, d.Item("company").Y1);
+                    msgs = Ui.Run(() => d.Menu("TSMNewLabel").PerformClick(), f => Designer.Fill(f, "lbl", "x", 10, 10, 400, 60));
+                    Assert.StartsWith("模版保存失败！", Assert.Single(msgs));
+                    Assert.Equal(13, d.Get<CheckedListBox>("checkedListBox1").Items.Count);
+                }
+                finally
+                {
+                    File.Move(file + ".away", file);
+                }
+            });
+            // closing saved them once the file was free
+            CodeLabelTemplate t = Labels.Load(file, "express");
+            Assert.Equal(30, Labels.Item(t, "company").Y1);
+            Assert.Contains(t.Items, i => i.Name == "lbl");
+        }
     }
 }
