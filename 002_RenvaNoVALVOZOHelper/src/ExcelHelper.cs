@@ -82,9 +82,9 @@ namespace RenvaNo.VALVOZOHelper
             string sTemp = string.Empty;
             string sFileName;
             if (string.IsNullOrEmpty(sHeadFileName))
-                sFileName = dataGridView1.Name.Trim() + DateTime.Now.ToString("yyyyMMddhhmmss");
+                sFileName = dataGridView1.Name.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss");
             else
-                sFileName = sHeadFileName.Trim() + DateTime.Now.ToString("yyyyMMddhhmmss");
+                sFileName = sHeadFileName.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss");
             string saveFileFullName = "";
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.DefaultExt = "xls";
@@ -260,7 +260,6 @@ namespace RenvaNo.VALVOZOHelper
                 }
                 // AutoFit runs after all values are in, so widths follow the data.
                 worksheet.Columns.EntireColumn.AutoFit();//列宽自适应。
-                System.Windows.Forms.MessageBox.Show(saveFileFullName + "\n资料导出Excel成功!", "提示", System.Windows.Forms.MessageBoxButtons.OK);
 
 
                 if (saveFileFullName != "")
@@ -272,6 +271,7 @@ namespace RenvaNo.VALVOZOHelper
                         // .xlsx follows the name typed.
                         workbook.Saved = true;
                         workbook.SaveCopyAs(saveFileFullName);
+                        System.Windows.Forms.MessageBox.Show(saveFileFullName + "\n资料导出Excel成功!", "提示", System.Windows.Forms.MessageBoxButtons.OK);
                     }
                     catch (Exception ex)
                     {
@@ -318,9 +318,9 @@ namespace RenvaNo.VALVOZOHelper
         {
             string fileSaveName;
             if (string.IsNullOrEmpty(headFileName))
-                fileSaveName = dataGridView1.Name.Trim() + DateTime.Now.ToString("yyyyMMddhhmmss");
+                fileSaveName = dataGridView1.Name.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss");
             else
-                fileSaveName = headFileName.Trim() + DateTime.Now.ToString("yyyyMMddhhmmss");
+                fileSaveName = headFileName.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss");
             string saveFileFullName = "";
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.DefaultExt = "csv";
@@ -357,6 +357,7 @@ namespace RenvaNo.VALVOZOHelper
         {
             List<int> lstNumberColIndex = new List<int>();
             string sTemp = string.Empty;
+            StreamWriter sw = null;
 
             try
             {
@@ -385,7 +386,7 @@ namespace RenvaNo.VALVOZOHelper
 
                 // File.AppendText writes UTF-8 without a BOM. SaveCSV2UTF8 later rewrites the file
                 // with a BOM.
-                StreamWriter sw = File.AppendText(saveFileFullName);//将文件流置于执行行数后，否则若有警告提示不好处理，又会出现IO被另一个进程占用
+                sw = File.AppendText(saveFileFullName);//将文件流置于执行行数后，否则若有警告提示不好处理，又会出现IO被另一个进程占用
                 string str = string.Empty;
                 string strKeepHeadStr = string.Empty;
 
@@ -397,7 +398,7 @@ namespace RenvaNo.VALVOZOHelper
                         sTemp = dataGridView1.Columns[i].HeaderText;
                         // Every header is quoted and followed by a comma, so each line ends in an
                         // empty trailing field.
-                        strKeepHeadStr += "\"" + sTemp + "\",";
+                        strKeepHeadStr += CsvField(sTemp);
 
                         if (ContainKeyNeedDot(sTemp))
                         {
@@ -429,12 +430,12 @@ namespace RenvaNo.VALVOZOHelper
                                 str += ",";
                                 continue;
                             }
-                            // In CSV the text marker is the apostrophe itself, written unquoted,
-                            // so the apostrophe stays part of the value.
+                            // In CSV the text marker is the apostrophe itself, inside the quoted
+                            // field, so the apostrophe stays part of the value.
                             if (lstNumberColIndex.Contains(j))
-                                str += "'" + sTemp + ",";
+                                str += CsvField("'" + sTemp);
                             else
-                                str += "\"" + sTemp + "\",";
+                                str += CsvField(sTemp);
                         }
                         if (firstColAutoIncreaseID)
                         {
@@ -478,7 +479,7 @@ namespace RenvaNo.VALVOZOHelper
 
                     for (int col = 0; col < lstShowCol.Count; col++)
                     {
-                        strKeepHeadStr += "\"" + dataGridView1.Columns[lstShowCol[col]].HeaderText + "\",";
+                        strKeepHeadStr += CsvField(dataGridView1.Columns[lstShowCol[col]].HeaderText);
                     }
                     if (firstColAutoIncreaseID)
                     {
@@ -501,15 +502,15 @@ namespace RenvaNo.VALVOZOHelper
                                 str += ",";
                                 continue;
                             }
-                            else if (sTemp.Length == 1)
+                            else if (sTemp.Length == 1 && sTemp != "," && sTemp != "\"")
                             {
                                 str += sTemp + ",";
                                 continue;
                             }
                             if (lstNumberColIndex.Contains(lstShowCol[j]))
-                                str += "'" + sTemp + ",";
+                                str += CsvField("'" + sTemp);
                             else
-                                str += "\"" + sTemp + "\",";
+                                str += CsvField(sTemp);
                         }
                         if (firstColAutoIncreaseID)
                         {
@@ -545,6 +546,9 @@ namespace RenvaNo.VALVOZOHelper
             }
             finally
             {
+                // On success the writer was already closed; after an error it is closed here.
+                if (sw != null)
+                    sw.Close();
             }
         }
 
@@ -618,7 +622,7 @@ namespace RenvaNo.VALVOZOHelper
                 for (int col = 0; col < lstCols.Count; col++)
                 {
                     sTemp = table.Columns[lstCols[col]].ColumnName;
-                    sLevel += "\"" + sTemp + "\",";
+                    sLevel += CsvField(sTemp);
                 }
                 // Text columns are found across all table columns by table index. This matches the
                 // lookup through lstCols[j] below.
@@ -646,15 +650,15 @@ namespace RenvaNo.VALVOZOHelper
                             str += ",";
                             continue;
                         }
-                        else if (sTemp.Length == 1)
+                        else if (sTemp.Length == 1 && sTemp != "," && sTemp != "\"")
                         {
                             str += sTemp + ",";
                             continue;
                         }
                         if (lstNumberColIndex.Contains(lstCols[j]))//以下的列采当前用文本存储防止精度问题
-                            str += "'" + sTemp + ",";
+                            str += CsvField("'" + sTemp);
                         else
-                            str += "\"" + sTemp + "\",";
+                            str += CsvField(sTemp);
                     }
                     sw.WriteLine(str);
 
@@ -692,9 +696,8 @@ namespace RenvaNo.VALVOZOHelper
                 if (sw != null)
                     sw.Close();
             }
-            // Reached only after an error. The name is returned even if the file is partial or
-            // missing.
-            return (fileName);
+            // Reached only after an error: no file name, since the file is partial or missing.
+            return null;
         }
 
 
@@ -760,15 +763,15 @@ namespace RenvaNo.VALVOZOHelper
                 worksheet.Columns.EntireColumn.AutoFit();//列宽自适应。
                 if (lbInfo != null)
                     lbInfo.Text = "表格写入Excel文件结束！" + fileFullName;
-                System.Windows.Forms.MessageBox.Show(table.TableName + "\n资料导出Excel成功!\n保存路径:" + fileFullName, "提示", System.Windows.Forms.MessageBoxButtons.OK);
 
 
                 try
                 {
                     // Same pattern as the grid export: mark it saved to avoid a prompt on Quit,
-                    // then write a copy.
+                    // then write a copy; success is told only once it is written.
                     workbook.Saved = true;
                     workbook.SaveCopyAs(fileFullName);
+                    System.Windows.Forms.MessageBox.Show(table.TableName + "\n资料导出Excel成功!\n保存路径:" + fileFullName, "提示", System.Windows.Forms.MessageBoxButtons.OK);
                 }
                 catch (Exception ex)
                 {
@@ -1003,6 +1006,15 @@ namespace RenvaNo.VALVOZOHelper
         }
 
 
+
+        /// <summary>
+        /// One quoted CSV field and its comma; quotes inside are doubled, so a comma or quote in
+        /// the value stays in its field.
+        /// </summary>
+        private static string CsvField(string sValue)
+        {
+            return "\"" + sValue.Replace("\"", "\"\"") + "\",";
+        }
 
         /// <summary>
         /// Decides whether a column is written with the text-marking apostrophe. It uses

@@ -66,10 +66,10 @@ namespace RenvaNo.VALVOZOHelper
                 if (sKeyVal.Length > 20) sKeyVal = sKeyVal.Substring(0, 20);
                 jsonVal += string.Format("\"{0}\":\"{1}\",", sKey, sKeyVal);
             }
-            // The trailing comma after the last pair is removed by the ",}" replacement below.
-            jsonVal += "}";
+            // Only the trailing comma after the last pair is removed, not a ",}" inside a value.
+            jsonVal = jsonVal.TrimEnd(',') + "}";
             //返回文本
-            return jsonVal.Replace(",}", "}") ;
+            return jsonVal;
         }
     }
 

@@ -71,6 +71,7 @@ namespace RenvaNo.VALVOZOHelper
                 }
                 else
                 {
+                    fs.Close();
                     logNum++;
                     WriteLog(msg, logOutType);
                 }

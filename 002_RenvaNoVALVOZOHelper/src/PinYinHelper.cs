@@ -66,9 +66,18 @@ namespace RenvaNo.VALVOZOHelper
                     }
                     else
                     {
-                        ChineseChar cc = new ChineseChar(_cchar);
-                        sb.Append(cc.Pinyins[0].Substring(0, cc.Pinyins[0].Length - 1).ToUpper());
-                        sb.Append(" ");
+                        // A character the converter rejects, such as full-width punctuation,
+                        // gives '?' as in ChineseToPinYinFirster, and the rest still converts.
+                        try
+                        {
+                            ChineseChar cc = new ChineseChar(_cchar);
+                            sb.Append(cc.Pinyins[0].Substring(0, cc.Pinyins[0].Length - 1).ToUpper());
+                            sb.Append(" ");
+                        }
+                        catch
+                        {
+                            sb.Append('?');
+                        }
                     }
 
                 }

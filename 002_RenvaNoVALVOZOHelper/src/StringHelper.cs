@@ -105,11 +105,11 @@ namespace RenvaNo.VALVOZOHelper
             {
                 return "";
             }
-            string result = columns[0];
-            for (int i = 1; i < columns.Length; i++)
+            string result = string.Empty;
+            for (int i = 0; i < columns.Length; i++)
             {
                 if (string.IsNullOrEmpty(columns[i].Trim())) continue;
-                result = result + "','" + columns[i];
+                result = result.Length == 0 ? columns[i] : result + "','" + columns[i];
             }
             return result.Length > 0 ? string.Format("'{0}'", result) : result;
         }
@@ -284,7 +284,7 @@ namespace RenvaNo.VALVOZOHelper
             dictMoneyType.Add("港元", "HKD");
             dictMoneyType.Add("美元", "USD");
             dictMoneyType.Add("美刀", "$");
-            dictMoneyType.Add("欧元", "ERU");
+            dictMoneyType.Add("欧元", "EUR");
             dictMoneyType.Add("英镑", "GBP");
             dictMoneyType.Add("日元", "JPY");
 
@@ -293,7 +293,7 @@ namespace RenvaNo.VALVOZOHelper
             dictMoneyType.Add("HKD", "港元");
             dictMoneyType.Add("$", "美元");
             dictMoneyType.Add("USD", "美元");
-            dictMoneyType.Add("ERU", "欧元");
+            dictMoneyType.Add("EUR", "欧元");
             dictMoneyType.Add("GBP", "英镑");
             dictMoneyType.Add("JPY", "日元");
 
@@ -324,14 +324,15 @@ namespace RenvaNo.VALVOZOHelper
         {
             string sCut = FormatJECut(je, param1, headChar);
 
-            if (sCut != headChar)
+            // A place left of the head symbol, or an unknown unit, gives an empty cut, kept empty.
+            if (sCut != headChar && sCut.Length > 0)
             {
                 int iCnIndex = int.Parse(sCut);
                 return CNNumber[iCnIndex];
             }
             else
             {
-                return headChar;
+                return sCut;
             }
 
         }

@@ -81,6 +81,7 @@ namespace RenvaNo.Tests
             Assert.Equal("", StringHelper.FormatJECut("1234.56", "毫"));
             Assert.Equal("壹", StringHelper.FormatJECutCN("1234.56", "千"));
             Assert.Equal("×", StringHelper.FormatJECutCN("1234.56", "万"));
+            Assert.Equal("", StringHelper.FormatJECutCN("1234.56", "十万"));
         }
 
         [Fact]
@@ -105,6 +106,8 @@ namespace RenvaNo.Tests
             Assert.Equal("￥", StringHelper.TranslateMoneyType("人民币"));
             Assert.Equal("美元", StringHelper.TranslateMoneyType("USD"));
             Assert.Equal("卢布", StringHelper.TranslateMoneyType("卢布"));
+            Assert.Equal("EUR", StringHelper.TranslateMoneyType("欧元"));
+            Assert.Equal("欧元", StringHelper.TranslateMoneyType("EUR"));
         }
     }
 
@@ -381,8 +384,12 @@ namespace RenvaNo.Tests
             Assert.Equal(Path.Combine(dir, "a.csv"), csv);
             string[] lines = File.ReadAllLines(csv);
             Assert.Equal("\"单号\",\"名称\",\"数量\",", lines[0].TrimStart('\uFEFF'));
-            Assert.Equal("'0012345678901,\"苹果\",5,", lines[1]);
-            Assert.Equal("'0012345678902,梨,,", lines[2]);
+            Assert.Equal("\"'0012345678901\",\"苹果\",5,", lines[1]);
+            Assert.Equal("\"'0012345678902\",梨,,", lines[2]);
+            // a comma or quote stays inside its field
+            DataTable odd = Table();
+            odd.Rows.Add("SF1,SF2", "12\"屏", ",");
+            Assert.Equal("\"'SF1,SF2\",\"12\"\"屏\",\",\",", File.ReadAllLines(ExcelHelper.ExportTable2CSVFile(odd, Path.Combine(dir, "odd.csv")))[3]);
 
             string xls = Path.Combine(dir, "b.xls");
             List<string> msgs = Ui.Run(() => Assert.Equal(xls, ExcelHelper.TableExport2ExcelFile(Table(), xls)));
@@ -461,6 +468,7 @@ namespace RenvaNo.Tests
         {
             Assert.Equal("ZGYHAB1", PinYinHelper.ChineseToPinYinFirster("中国银河ab1"));
             Assert.Equal("ZHONG GUO A", PinYinHelper.ChineseToPinYin("中国a"));
+            Assert.Equal("ZHONG ?GUO ", PinYinHelper.ChineseToPinYin("中，国"));
             Assert.Equal("LV ", PinYinHelper.ChineseToPinYin("绿"));
             Assert.Equal("?A", PinYinHelper.ChineseToPinYinFirster("○a"));
             Assert.Equal(string.Empty, PinYinHelper.ChineseToPinYinFirster("  "));
