@@ -63,7 +63,8 @@ namespace CodeBarLabel
 
         private void LoadTemplate2ShowControls()
         {
-            // This Graphics is created once and kept until the form closes.
+            // This Graphics is created once and kept until the form closes. The double-click hit
+            // test reads its DPI.
             if (g == null) g = panelBillBody.CreateGraphics();
 
             numHeight.Value = Template.Height;
@@ -445,8 +446,8 @@ namespace CodeBarLabel
                 y1 = item.Y1;
                 y2 = item.Y2;
                 // The panel reports the mouse in pixels while item bounds are kept in template
-                // units, so the point is converted at the fixed 96 DPI the items are drawn at
-                // before the hit test. The double-click handler converts the other way.
+                // units, so the point is converted at a fixed 96 DPI before the hit test. The
+                // double-click handler converts the other way, using the panel's real DPI.
                 int x = UnitHelper.Change1MediaPix2CentMM(e.X, 96f);
                 int y = UnitHelper.Change1MediaPix2CentMM(e.Y, 96f);
                 if (x >= x1 && x <= x2 && y >= y1 && y <= y2)
@@ -486,12 +487,13 @@ namespace CodeBarLabel
             XBase lastRectangleItem = null;
             foreach (XBase item in ItemDictOfTemplate.Values)
             {
-                // Here the item bounds are turned into pixels at the fixed 96 DPI the items are
-                // drawn at, the same as the single click uses.
-                x1 = UnitHelper.Change1CentMM2MediaPix(item.X1, 96f);
-                x2 = UnitHelper.Change1CentMM2MediaPix(item.X2, 96f);
-                y1 = UnitHelper.Change1CentMM2MediaPix(item.Y1, 96f);
-                y2 = UnitHelper.Change1CentMM2MediaPix(item.Y2, 96f);
+                // Here the item bounds are turned into pixels at the DPI of the Graphics made in
+                // LoadTemplate2ShowControls. That Graphics must exist before the first
+                // double-click.
+                x1 = UnitHelper.Change1CentMM2MediaPix(item.X1, this.g.DpiX);
+                x2 = UnitHelper.Change1CentMM2MediaPix(item.X2, this.g.DpiX);
+                y1 = UnitHelper.Change1CentMM2MediaPix(item.Y1, this.g.DpiY);
+                y2 = UnitHelper.Change1CentMM2MediaPix(item.Y2, this.g.DpiY);
 
                 if (e.X >= x1 && e.X <= x2 && e.Y >= y1 && e.Y <= y2)
                 {
