@@ -20,9 +20,9 @@ namespace RenvaNo.Tests
         public static string ShippedCopy()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_CodeBarLabel"))) dir = Path.GetDirectoryName(dir);
+            while (!Directory.Exists(Path.Combine(dir, "CodeBarLabel"))) dir = Path.GetDirectoryName(dir);
             string copy = Path.Combine(Temp.Dir(), "labels.xml");
-            System.IO.File.Copy(Path.Combine(dir, "001_CodeBarLabel", "templates", "labels.xml"), copy);
+            System.IO.File.Copy(Path.Combine(dir, "CodeBarLabel", "templates", "labels.xml"), copy);
             return copy;
         }
 
