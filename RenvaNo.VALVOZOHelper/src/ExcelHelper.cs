@@ -597,7 +597,7 @@ namespace RenvaNo.VALVOZOHelper
 
                 sw = File.AppendText(fileName);//将文件流置于执行行数后，否则若有警告提示不好处理，又会出现IO被另一个进程占用
                 string str = string.Empty;
-                string sLevel = string.Empty;
+                string strKeepHeadStr = string.Empty;
 
                 // Columns come in table order, not in the order of selectedColNames. Names not
                 // found are silently dropped.
@@ -622,7 +622,7 @@ namespace RenvaNo.VALVOZOHelper
                 for (int col = 0; col < lstCols.Count; col++)
                 {
                     sTemp = table.Columns[lstCols[col]].ColumnName;
-                    sLevel += CsvField(sTemp);
+                    strKeepHeadStr += CsvField(sTemp);
                 }
                 // Text columns are found across all table columns by table index. This matches the
                 // lookup through lstCols[j] below.
@@ -634,7 +634,7 @@ namespace RenvaNo.VALVOZOHelper
                         lstNumberColIndex.Add(col);
                     }
                 }
-                sw.WriteLine(sLevel);
+                sw.WriteLine(strKeepHeadStr);
                 // lineCount tracks the index of the row being written, so the error message shows
                 // where writing stopped.
                 lineCount = -1;
@@ -662,7 +662,7 @@ namespace RenvaNo.VALVOZOHelper
                     }
                     sw.WriteLine(str);
 
-                    if (lbCallBackInfo!=null && lbCallBackInfo!=null)
+                    if (lbCallBackInfo != null)
                         lbCallBackInfo.Text = string.Format("表格到文件，写入第{0}行...", i);
                     // Flushes on rows 0, 250, 500 and so on.
                     if (i % 250 == 0)

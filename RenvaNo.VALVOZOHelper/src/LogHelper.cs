@@ -33,11 +33,11 @@ namespace RenvaNo.VALVOZOHelper
         {
             get
             {
-                return logFielPrefix;
+                return logFilePrefix;
             }
             set
             {
-                logFielPrefix = value;
+                logFilePrefix = value;
             }
         }
 
@@ -97,7 +97,7 @@ namespace RenvaNo.VALVOZOHelper
         /// <summary>
         /// 日志文件名称前缀
         /// </summary>
-        static string logFielPrefix = "Log";
+        static string logFilePrefix = "Log";
 
         /// <summary>
         /// 日志类型

@@ -24,8 +24,7 @@ namespace RenvaNo.VALVOZOHelper
             // Each character indexes this table by its offset from '-': '-' gives 负, '.' gives 元,
             // digits 0 to 9 give 零 to 玖, A and B give 分 and 角, C to E give 拾佰仟, and F onward give
             // the larger units.
-            string c = Regex.Replace(d, ".", m => "负元空零壹贰叁肆伍陆柒捌玖空空空空空空空分角拾佰仟万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
-            return c;
+            return Regex.Replace(d, ".", m => "负元空零壹贰叁肆伍陆柒捌玖空空空空空空空分角拾佰仟万亿兆京垓秭穰"[m.Value[0] - '-'].ToString());
             #endregion
         }
 

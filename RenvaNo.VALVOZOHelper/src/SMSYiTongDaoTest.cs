@@ -64,8 +64,8 @@ namespace RenvaNo.VALVOZOHelper
                          doc.LoadXml(sRet1);
                          // The query runs from the document node, so this name matches only a
                          // returnsms root element.
-                         XmlNode presip = doc.SelectSingleNode("returnsms");
-                         foreach (XmlNode node in presip.ChildNodes)
+                         XmlNode returnsmsNode = doc.SelectSingleNode("returnsms");
+                         foreach (XmlNode node in returnsmsNode.ChildNodes)
                          {
                              //returnstatus  | message | remainpoint 
                              if (node.Name == "returnstatus") returnstatus = node.InnerText.Trim();

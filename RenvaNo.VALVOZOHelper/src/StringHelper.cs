@@ -58,7 +58,7 @@ namespace RenvaNo.VALVOZOHelper
             try
             {
                 System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("[\u4e00-\u9fa5]+");
-                return reg.IsMatch(sSource.ToString());
+                return reg.IsMatch(sSource);
             }
             catch
             {
@@ -142,7 +142,7 @@ namespace RenvaNo.VALVOZOHelper
             {
                 phone = phone.Substring(phone.IndexOf("86") + 2);
             }
-            return rx.IsMatch(phone);
+            return rxMobilePhone.IsMatch(phone);
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace RenvaNo.VALVOZOHelper
         #region 格式化字段
         #region 数字转中国字符
 
-        private static System.Text.RegularExpressions.Regex rx = new System.Text.RegularExpressions.Regex(@"^0{0,1}1{1}[3-9]{1}[0-9]{9}$");
+        private static System.Text.RegularExpressions.Regex rxMobilePhone = new System.Text.RegularExpressions.Regex(@"^0{0,1}1{1}[3-9]{1}[0-9]{9}$");
 
         public static readonly string[] CNNumber = new string[] { "零", "壹", "贰", "叁", "肆", "伍", "陆", "柒", "捌", "玖", "拾", "佰", "仟", "万" };
 
@@ -318,11 +318,11 @@ namespace RenvaNo.VALVOZOHelper
         /// 拆分金额BuyerMOney，格式化为字母表示大写 万千百十元角分(厘)，若逗号分隔
         /// </summary>
         /// <param name="je"></param>
-        /// <param name="param1">万千百十</param>
+        /// <param name="unitName">万千百十</param>
         /// <returns></returns>
-        public static string FormatJECutCN(string je, string param1, string headChar = "×")
+        public static string FormatJECutCN(string je, string unitName, string headChar = "×")
         {
-            string sCut = FormatJECut(je, param1, headChar);
+            string sCut = FormatJECut(je, unitName, headChar);
 
             // A place left of the head symbol, or an unknown unit, gives an empty cut, kept empty.
             if (sCut != headChar && sCut.Length > 0)
@@ -341,9 +341,9 @@ namespace RenvaNo.VALVOZOHelper
         /// 拆分金额BuyerMOney，格式化为字母表示大写 万千百十元角分(厘)，若逗号分隔
         /// </summary>
         /// <param name="je"></param>
-        /// <param name="param1">万千百十</param>
+        /// <param name="unitName">万千百十</param>
         /// <returns></returns>
-        public static string FormatJECut(string je, string param1, string headChar = "￥")
+        public static string FormatJECut(string je, string unitName, string headChar = "￥")
         {
             double dMoney = double.Parse(je);
             if (dMoney == 0) return "0";
@@ -353,7 +353,7 @@ namespace RenvaNo.VALVOZOHelper
             int numIndex = 0;//数字第一个对应的位置
             for (int i = 0; i < listUnit.Count; i++)
             {
-                if (listUnit[i] == param1)
+                if (listUnit[i] == unitName)
                 {
                     unitIndex = i;
                     break;

@@ -24,7 +24,7 @@ namespace RenvaNo.VALVOZOHelper
         public static int Change1CentMM2MediaPix(int mmCent, float GDPix = 96F){
             // 254 at the default 96 dpi gives exactly 96 pixels; results are rounded to whole
             // pixels.
-            return int.Parse( Math.Round( ( (float)mmCent / 10F / 25.4F) * GDPix,0).ToString());
+            return int.Parse( Math.Round( ( mmCent / 10F / 25.4F) * GDPix,0).ToString());
         }
         /// <summary>
         /// 1个MEDIA资源的像素转化为分米
