@@ -142,8 +142,8 @@ namespace CodeBarLabel
                 // attributes, and that comes back through sError. The XML is saved before the
                 // offsets are parsed as integers, and non-numeric x or y throws there.
                 XmlNode tNode = xml.SelectSingleNode(string.Format("/renvano/templates/template[@refid='{0}']/printer", this.RefID));
-                tNode.Attributes["x"].Value = x.ToString();
-                tNode.Attributes["y"].Value = y.ToString();
+                tNode.Attributes["x"].Value = x;
+                tNode.Attributes["y"].Value = y;
                 tNode.InnerText = printerName;
                 this.OffsetX = int.Parse( x);
                 this.OffsetY = int.Parse(y);
@@ -433,12 +433,12 @@ namespace CodeBarLabel
                         {
                             int iEnd = 0;
                             string funbody = string.Empty;
-                            string funReslut = string.Empty;
+                            string funResult = string.Empty;
                             iEnd = sourceExp.LastIndexOf(")");
                             if (iEnd>0){
                                 funbody = sourceExp.Substring(i + 5, iEnd - (i + 5));
-                                funReslut = DoGenerateFun(funbody);
-                                sourceExp = sourceExp.Replace(string.Format("@Fun({0})", funbody), funReslut);
+                                funResult = DoGenerateFun(funbody);
+                                sourceExp = sourceExp.Replace(string.Format("@Fun({0})", funbody), funResult);
                                 
                             }
                         }   
@@ -574,7 +574,7 @@ namespace CodeBarLabel
                     {
                         strValue = tNode.Attributes["printtable"].Value;
                         // Any non-empty value other than "0" turns on table-list printing.
-                        template.isPrintTableList = (!string.IsNullOrEmpty(strValue) && !(strValue.ToString() == "0"))?true :false;
+                        template.isPrintTableList = !string.IsNullOrEmpty(strValue) && strValue != "0";
                     }
                     
                     //获取打印模块

@@ -641,7 +641,7 @@ namespace CodeBarLabel
             {
                 foreach (XBase item in this.ItemDictOfSelected.Values)
                 {
-                    if (item is XLabel)
+                    if (item is XLabel label)
                     {
                         int currentValue = 0;
 
@@ -650,13 +650,13 @@ namespace CodeBarLabel
                         // the lock instead of writing the values back to every selected label.
                         this.LockedChange = true;
                         
-                        this.numFontSize.Value = ((XLabel)item).FSize;
-                        this.cbFonts.Text = ((XLabel)item).FName;
-                        this.ckBold.Checked = ((XLabel)item).Bold == 1;
-                        this.ckUnderline.Checked = ((XLabel)item).UnderLine == 1;
-                        this.ckItalic.Checked = ((XLabel)item).Italic == 1;
+                        this.numFontSize.Value = label.FSize;
+                        this.cbFonts.Text = label.FName;
+                        this.ckBold.Checked = label.Bold == 1;
+                        this.ckUnderline.Checked = label.UnderLine == 1;
+                        this.ckItalic.Checked = label.Italic == 1;
 
-                        currentValue = ((XLabel)item).WordBreak;
+                        currentValue = label.WordBreak;
                         if (currentValue == 0)
                         {
                             this.ckBreakForce.Checked = false;
@@ -668,10 +668,10 @@ namespace CodeBarLabel
                             this.numBreaks.Value = currentValue;
                         }
 
-                        currentValue = ((XLabel)item).FSizeMin;
+                        currentValue = label.FSizeMin;
                         // A minimum size above zero and below FSize means auto-zoom is on. A value
                         // equal to FSize, as stored when the box is unchecked, reads back as off.
-                        if (currentValue > 0 && currentValue < ((XLabel)item).FSize)
+                        if (currentValue > 0 && currentValue < label.FSize)
                         {
                             this.ckFontAutoZoom.Checked = true;
                             this.numFontZoom.Value = currentValue;

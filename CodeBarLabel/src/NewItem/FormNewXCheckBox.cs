@@ -24,7 +24,6 @@ namespace CodeBarLabel.NewItem
             lt.UnderLine = ckUnderLine.Checked ? 1 : 0;
             lt.CheckedChar = cbCheckedChar.Text.Trim();
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
 

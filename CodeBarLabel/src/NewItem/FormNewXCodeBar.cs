@@ -22,7 +22,6 @@ namespace CodeBarLabel.NewItem
             lt.BarType = cbBarType.Text.Replace("码", "");
             lt.WithTextLabel = ckPaintBarText.Checked;
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
 

@@ -19,7 +19,6 @@ namespace CodeBarLabel.NewItem
             lt.Url = txtUrl.Text.Trim();
             lt.Imagebody = null;
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
 

@@ -23,7 +23,6 @@ namespace CodeBarLabel.NewItem
             lt.Bold = ckBold.Checked ? 1 : 0;
             lt.UnderLine = ckUnderLine.Checked ? 1 : 0;
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
 

@@ -34,9 +34,9 @@ namespace CodeBarLabel.NewItem
 
             cbFontName.Text = labelCode.FName;
             numFontSize.Value = labelCode.FSize;
-            ckItalic.Checked = labelCode.Italic > 0 ? true : false;
-            ckUnderLine.Checked = labelCode.UnderLine > 0 ? true : false;
-            ckBold.Checked = labelCode.Bold > 0 ? true : false;
+            ckItalic.Checked = labelCode.Italic > 0;
+            ckUnderLine.Checked = labelCode.UnderLine > 0;
+            ckBold.Checked = labelCode.Bold > 0;
         }
 
         XLabelCode labelCode = null;
@@ -74,8 +74,6 @@ namespace CodeBarLabel.NewItem
             litem.Bold = ckBold.Checked ? 1 : 0;
             litem.UnderLine = ckUnderLine.Checked ? 1 : 0;
             litem.IsDesignMode = true;
-
-            xbase = litem;
             Close();
         }
 

@@ -17,7 +17,6 @@ namespace CodeBarLabel.NewItem
             XLine lt = (XLine)xbase;
             saveXBase(lt);
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
     }

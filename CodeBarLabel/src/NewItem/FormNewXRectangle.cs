@@ -17,7 +17,6 @@ namespace CodeBarLabel.NewItem
             XRectangle lt = (XRectangle)xbase;
             saveXBase(lt);
             lt.IsDesignMode = true;
-            xbase = lt;
             Close();
         }
     }

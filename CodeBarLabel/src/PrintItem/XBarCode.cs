@@ -37,22 +37,22 @@ namespace CodeBarLabel.PrintItem
             }
             int _x = UnitHelper.Change1CentMM2MediaPix(X1 + OffsetX, 96);
             int _y = UnitHelper.Change1CentMM2MediaPix(Y1 + OffsetY, 96);
-            int _x2 = UnitHelper.Change1CentMM2MediaPix(Width, 96);
-            int _y2 = UnitHelper.Change1CentMM2MediaPix(Height, 96);
-            _x2 = _x2 < 10 ? 10 : _x2;
-            _y2 = _y2 < 10 ? 10 : _y2;
+            int _w = UnitHelper.Change1CentMM2MediaPix(Width, 96);
+            int _h = UnitHelper.Change1CentMM2MediaPix(Height, 96);
+            _w = _w < 10 ? 10 : _w;
+            _h = _h < 10 ? 10 : _h;
 
             string barText = this.PrintText;
             Font textFont = new Font(new FontFamily("宋体"), 9);
             int textHeight = WithTextLabel ? (int)Math.Ceiling(g.MeasureString("汉", textFont).Height) : 0;
-            int barHeight = _y2 - textHeight > 10 ? _y2 - textHeight : _y2;
+            int barHeight = _h - textHeight > 10 ? _h - textHeight : _h;
 
             if (barText.Length > 0)
             {
                 string sError;
-                Bitmap bmp = BuildImage(barText, _x2, barHeight, out sError);
+                Bitmap bmp = BuildImage(barText, _w, barHeight, out sError);
                 if (bmp != null)
-                    g.DrawImage(bmp, _x, _y, _x2, barHeight);
+                    g.DrawImage(bmp, _x, _y, _w, barHeight);
                 else
                     Console.WriteLine(string.Format("条码生成失败({0}):{1}", barText, sError));
                 if (WithTextLabel || bmp == null)
@@ -60,7 +60,7 @@ namespace CodeBarLabel.PrintItem
                     StringFormat sf = new StringFormat();
                     sf.Alignment = StringAlignment.Center;
                     g.DrawString(barText, textFont, Brushes.Black,
-                        new Rectangle(_x, bmp == null ? _y : _y + barHeight, _x2, bmp == null ? _y2 : textHeight), sf);
+                        new Rectangle(_x, bmp == null ? _y : _y + barHeight, _w, bmp == null ? _h : textHeight), sf);
                 }
             }
 
@@ -68,8 +68,8 @@ namespace CodeBarLabel.PrintItem
             {
                 Pen recPen = new Pen(Checked ? Color.Red : Color.Blue);
                 recPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                g.DrawRectangle(recPen, new Rectangle(_x, _y, _x2, _y2));
-                if (Checked) g.FillRectangle(new SolidBrush(Color.FromArgb(125, Color.Yellow)), new Rectangle(_x, _y, _x2, _y2));
+                g.DrawRectangle(recPen, new Rectangle(_x, _y, _w, _h));
+                if (Checked) g.FillRectangle(new SolidBrush(Color.FromArgb(125, Color.Yellow)), new Rectangle(_x, _y, _w, _h));
             }
         }
 

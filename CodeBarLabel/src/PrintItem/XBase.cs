@@ -8,7 +8,7 @@ using RenvaNo.VALVOZOHelper;
 namespace CodeBarLabel.PrintItem
 {
     /// <summary>
-    /// Base of all printable items. Coordinates are in hundredths of a millimetre, and offsets
+    /// Base of all printable items. Coordinates are in tenths of a millimetre, and offsets
     /// shift the item only outside design mode.
     /// </summary>
     [DataContract]

@@ -18,7 +18,7 @@ namespace CodeBarLabel.PrintItem
          {
              if (string.IsNullOrEmpty(Value))
                  return false;
-             return Value == "1" ? true : false;
+             return Value == "1";
          }
         /// <summary>
         /// 选中字符

@@ -38,9 +38,9 @@ namespace CodeBarLabel.PrintItem
                 {
                     Imagebody = Image.FromFile(Url.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                 }
-                catch (Exception con)
+                catch (Exception ex)
                 {
-                    Console.WriteLine(string.Format("图片载入失败:{0}-{1}", Url, con.Message));
+                    Console.WriteLine(string.Format("图片载入失败:{0}-{1}", Url, ex.Message));
                 }
             }
             
@@ -51,24 +51,24 @@ namespace CodeBarLabel.PrintItem
                 OffsetX = 0;
                 OffsetY = 0;
             }
-            // Positions are hundredths of a millimetre turned into hundredths of an inch, the
-            // default Graphics page unit. For example X1 = 2540 gives 1 inch, so _x is 100.
-            int _x = (int)(UnitHelper.Change1CentMM2Inch((float)X1 + this.OffsetX) * 100);
-            int _y = (int)(UnitHelper.Change1CentMM2Inch((float)Y1 + this.OffsetY) * 100);
-            int _x2 = (int)(UnitHelper.Change1CentMM2Inch(Width) * 100);
-            int _y2 = (int)(UnitHelper.Change1CentMM2Inch(Height) * 100);
+            // Positions are tenths of a millimetre turned into hundredths of an inch, the
+            // default Graphics page unit. For example X1 = 254 gives 1 inch, so _x is 100.
+            int _x = (int)(UnitHelper.Change1CentMM2Inch(X1 + this.OffsetX) * 100);
+            int _y = (int)(UnitHelper.Change1CentMM2Inch(Y1 + this.OffsetY) * 100);
+            int _w = (int)(UnitHelper.Change1CentMM2Inch(Width) * 100);
+            int _h = (int)(UnitHelper.Change1CentMM2Inch(Height) * 100);
             // Width and height are clamped to at least 20 units, so a zero-sized image still draws
             // as a visible box.
-            if (_x2 < 20) _x2 = 20;
-            if (_y2 < 20) _y2 = 20; //保持最校20个象素
+            if (_w < 20) _w = 20;
+            if (_h < 20) _h = 20; //保持最校20个象素
             if (Imagebody != null)
             {
-                g.DrawImage(Imagebody, _x, _y, _x2, _y2);
+                g.DrawImage(Imagebody, _x, _y, _w, _h);
 
                 // The red outline marks the selected item and is drawn only in design mode.
                 if (IsDesignMode && Checked)
                 {
-                    using (Pen pen = new Pen(Color.Red)) g.DrawRectangle(pen, _x, _y, _x2, _y2);
+                    using (Pen pen = new Pen(Color.Red)) g.DrawRectangle(pen, _x, _y, _w, _h);
                 }
             }
             

@@ -97,7 +97,7 @@ namespace CodeBarLabel.PrintItem
         public override void Print(System.Drawing.Graphics g)
         {
             int _x = 0, _y = 0,
-                _x2 = 0, _y2 = 0;
+                _w = 0, _h = 0;
             if (PrintText.Length == 0) return; //标记为输出
 
             // A label made in code rather than loaded from XML may have no EmptyStr.
@@ -111,13 +111,13 @@ namespace CodeBarLabel.PrintItem
                 if (emptyList.IndexOf("," + PrintText + ",") > -1)
                     return;	//在定义的默认串内
             }
-            StringFormat a = new StringFormat();
+            StringFormat sf = new StringFormat();
             if (Align == XLabel.TextAlign_Center)
-                a.Alignment = StringAlignment.Center;
+                sf.Alignment = StringAlignment.Center;
             else if (Align == XLabel.TextAlign_Right)
-                a.Alignment = StringAlignment.Far;
+                sf.Alignment = StringAlignment.Far;
             else
-                a.Alignment = StringAlignment.Near;
+                sf.Alignment = StringAlignment.Near;
             //字符串
             string print_str = null;
             // In design mode the label name is shown instead of the bound value. A checkbox shows
@@ -141,10 +141,10 @@ namespace CodeBarLabel.PrintItem
             _x = UnitHelper.Change1CentMM2MediaPix(X1 + OffsetX, 96);   
             _y = UnitHelper.Change1CentMM2MediaPix(Y1 + OffsetY, 96);
             //大小Width,Height
-            _x2 = UnitHelper.Change1CentMM2MediaPix(Width, 96);
-            _y2 = UnitHelper.Change1CentMM2MediaPix(Height, 96);
-            _x2 = _x2 < 10 ? 10 : _x2;	//标签的宽度不形小于10
-            _y2 = _y2 < 10 ? 10 : _y2;   //标签的高度不形小于10
+            _w = UnitHelper.Change1CentMM2MediaPix(Width, 96);
+            _h = UnitHelper.Change1CentMM2MediaPix(Height, 96);
+            _w = _w < 10 ? 10 : _w;	//标签的宽度不形小于10
+            _h = _h < 10 ? 10 : _h;   //标签的高度不形小于10
             //字体属性
             FontStyle fs = FontStyle.Regular;	//正常有效
             if (Bold > 0) fs |= FontStyle.Bold;
@@ -218,8 +218,8 @@ namespace CodeBarLabel.PrintItem
             {
                 // Only the first line is measured, so later, longer wrapped lines are not
                 // considered when the size is chosen.
-                while (_x2 - size.Width < textW1
-                    && _y2 > size.Height
+                while (_w - size.Width < textW1
+                    && _h > size.Height
                     && printSize > this.FSizeMin && printSize > 5)
                 {
                     printSize--;
@@ -234,7 +234,7 @@ namespace CodeBarLabel.PrintItem
             if (lstStrPrint.Count == 1) //只有一个字符串(横排显示)
             {
                 g.DrawString(lstStrPrint[0], printfont, Brushes.Black,
-                    new Rectangle(_x, _y, _x2, _y2), a);
+                    new Rectangle(_x, _y, _w, _h), sf);
             }
             else //大于一个(多行显示)
             {
@@ -243,14 +243,14 @@ namespace CodeBarLabel.PrintItem
                 {
                     curSize = g.MeasureString(lstStrPrint[i], printfont);   //其他长度
                     g.DrawString(lstStrPrint[i], printfont, Brushes.Black,
-                        new Rectangle(_x, _y + lnHeight * i, _x2, lnHeight), a);
+                        new Rectangle(_x, _y + lnHeight * i, _w, lnHeight), sf);
                 }
             }
 
             //是设计模式
             if (IsDesignMode)
             {
-                Rectangle recFore = new Rectangle(_x, _y, _x2, _y2);
+                Rectangle recFore = new Rectangle(_x, _y, _w, _h);
 
                 Pen recPen;
                 if (Checked)

@@ -44,20 +44,20 @@ namespace CodeBarLabel.PrintItem
             if (Italic > 0) fs |= FontStyle.Italic;
             if (UnderLine > 0) fs |= FontStyle.Underline;
             Font printfont = new Font(new FontFamily(this.FName), this.FSize, fs);
-            StringFormat a = new StringFormat();
-            a.Alignment = StringAlignment.Center;
-            a.LineAlignment = StringAlignment.Center;
+            StringFormat sf = new StringFormat();
+            sf.Alignment = StringAlignment.Center;
+            sf.LineAlignment = StringAlignment.Center;
 
             //前置符号占第一格,其后每个字符一格
             int cell = 0;
             if (SpecChar.Length > 0)
             {
-                g.DrawString(SpecChar, printfont, Brushes.Black, new Rectangle(_x, _y, _w, _h), a);
+                g.DrawString(SpecChar, printfont, Brushes.Black, new Rectangle(_x, _y, _w, _h), sf);
                 cell++;
             }
             foreach (char c in text)
             {
-                g.DrawString(c.ToString(), printfont, Brushes.Black, new Rectangle(_x + _w * cell, _y, _w, _h), a);
+                g.DrawString(c.ToString(), printfont, Brushes.Black, new Rectangle(_x + _w * cell, _y, _w, _h), sf);
                 cell++;
             }
 

@@ -47,12 +47,12 @@ namespace CodeBarLabel.PrintItem
                 OffsetX = 0;
                 OffsetY = 0;
             }
-            int _x = (int)(UnitHelper.Change1CentMM2Inch((float)X1 + this.OffsetX) * 100);
-            int _y = (int)(UnitHelper.Change1CentMM2Inch((float)Y1 + this.OffsetY) * 100);
+            int _x = (int)(UnitHelper.Change1CentMM2Inch(X1 + this.OffsetX) * 100);
+            int _y = (int)(UnitHelper.Change1CentMM2Inch(Y1 + this.OffsetY) * 100);
             // The end point is converted from the absolute end coordinate, not from the length, so
             // both ends scale the same way.
-            int _x2 = (int)(UnitHelper.Change1CentMM2Inch((float)X1 + this.OffsetX+Width) * 100);
-            int _y2 = (int)(UnitHelper.Change1CentMM2Inch((float)Y1 + this.OffsetY + Height) * 100);
+            int _x2 = (int)(UnitHelper.Change1CentMM2Inch(X1 + this.OffsetX+Width) * 100);
+            int _y2 = (int)(UnitHelper.Change1CentMM2Inch(Y1 + this.OffsetY + Height) * 100);
             g.DrawLine(XPen, new Point(_x, _y), new Point(_x2, _y2));
         }
 
