@@ -797,13 +797,13 @@ namespace RenvaNo.VALVOZOHelper
         /// <summary>
         /// Returns false and starts no Excel when the table has no rows or no columns.
         /// </summary>
-        public static bool DataSetToExcel(System.Data.DataTable dataTable, string excelFilename, bool isShowExcle)
+        public static bool DataSetToExcel(System.Data.DataTable dataTable, string excelFilename, bool isShowExcel)
         {
 
             int rowNum = dataTable.Rows.Count;//行数
             int columnNum = dataTable.Columns.Count;//列数  
 
-            int rowIndex = 0;
+            int colIndex = 0;
 
             if (columnNum == 0 || rowNum == 0)
             {
@@ -814,15 +814,14 @@ namespace RenvaNo.VALVOZOHelper
             Microsoft.Office.Interop.Excel.Workbook workbook = excel.Workbooks.Add(XlWBATemplate.xlWBATWorksheet);
             Microsoft.Office.Interop.Excel.Worksheet workSheet = (Worksheet)workbook.Worksheets[1];
 
-            excel.Visible = isShowExcle;
+            excel.Visible = isShowExcel;
 
 
             foreach (System.Data.DataColumn column in dataTable.Columns)//列名的处理  
             {
-                rowIndex++;
-                // rowIndex actually counts columns here. Headers go into row 1, columns 1 to
-                // columnNum.
-                excel.Cells[1, rowIndex] = column.ColumnName;
+                colIndex++;
+                // Headers go into row 1, columns 1 to columnNum.
+                excel.Cells[1, colIndex] = column.ColumnName;
             }
             // All values go into one object[,] and are assigned to the range at once. This saves a
             // COM call per cell. A null becomes an empty string, while DBNull becomes its own
@@ -844,7 +843,7 @@ namespace RenvaNo.VALVOZOHelper
             range.Value2 = cells;
             //文本格式问题
             workSheet.get_Range(excel.Cells[2, 1], excel.Cells[rowNum + 1, 1]).NumberFormat = "@";
-            // Saves through SaveWorkspace, and the Excel process is left running. With isShowExcle
+            // Saves through SaveWorkspace, and the Excel process is left running. With isShowExcel
             // true the user sees it open.
             excel.SaveWorkspace(excelFilename);
             return true;

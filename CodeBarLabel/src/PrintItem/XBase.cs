@@ -185,7 +185,7 @@ namespace CodeBarLabel.PrintItem
             System.Console.WriteLine("不可识别的Item-xml属性:" + xItem.Value);
             return XLabel.loadFromXMLNode(node, isDesignMode);
         }
-        public abstract object loadFromJoson(string Joson);
+        public abstract object loadFromJoson(string sJson);
 
         #endregion
         public abstract override string ToString();

@@ -79,7 +79,7 @@ namespace CodeBarLabel.PrintItem
             throw new NotImplementedException();
         }
 
-        public override object loadFromJoson(string node)
+        public override object loadFromJoson(string sJson)
         {
             throw new NotImplementedException();
         }

@@ -291,9 +291,9 @@ namespace CodeBarLabel.PrintItem
             return JsonHelper.ObjectToJson(this);
         }
 
-        public override object loadFromJoson(string sJoson)
+        public override object loadFromJoson(string sJson)
         {
-            return JsonHelper.JsonToObject<XLabel>(sJoson, this);
+            return JsonHelper.JsonToObject<XLabel>(sJson, this);
         }
 
         internal static XBase loadFromXMLNode(XmlNode node, bool isDesignMode = false)
